@@ -319,10 +319,10 @@ namespace CalvoRix
         /// </summary>
         private void myOutLine(PdfSharp.Drawing.XGraphics gfx, PdfSharp.Drawing.XPen pen, PdfSharp.Drawing.XRect rect)
         {
-            gfx.DrawLine(pen, new Point((int)rect.X, (int)rect.Y), new Point((int)(rect.X + rect.Width), (int)rect.Y));
-            gfx.DrawLine(pen, new Point((int)rect.X, (int)rect.Y), new Point((int)rect.X, (int)(rect.Y + rect.Height)));
-            gfx.DrawLine(pen, new Point((int)(rect.X + rect.Width), (int)rect.Y), new Point((int)(rect.X + rect.Width), (int)(rect.Y + rect.Height)));
-            gfx.DrawLine(pen, new Point((int)rect.X, (int)(rect.Y + rect.Height)), new Point((int)(rect.X + rect.Width), (int)(rect.Y + rect.Height)));
+            gfx.DrawLine(pen, new PdfSharp.Drawing.XPoint((int)rect.X, (int)rect.Y), new PdfSharp.Drawing.XPoint((int)(rect.X + rect.Width), (int)rect.Y));
+            gfx.DrawLine(pen, new PdfSharp.Drawing.XPoint((int)rect.X, (int)rect.Y), new PdfSharp.Drawing.XPoint((int)rect.X, (int)(rect.Y + rect.Height)));
+            gfx.DrawLine(pen, new PdfSharp.Drawing.XPoint((int)(rect.X + rect.Width), (int)rect.Y), new PdfSharp.Drawing.XPoint((int)(rect.X + rect.Width), (int)(rect.Y + rect.Height)));
+            gfx.DrawLine(pen, new PdfSharp.Drawing.XPoint((int)rect.X, (int)(rect.Y + rect.Height)), new PdfSharp.Drawing.XPoint((int)(rect.X + rect.Width), (int)(rect.Y + rect.Height)));
         }
 
         /// <summary>
@@ -370,8 +370,8 @@ namespace CalvoRix
             PdfSharp.Pdf.PdfPage page = document.AddPage();
             PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
             PdfSharp.Drawing.XPen pen = new PdfSharp.Drawing.XPen(PdfSharp.Drawing.XColor.FromGrayScale(0.0));
-            PdfSharp.Drawing.XFont fonth = new PdfSharp.Drawing.XFont("Arial", 12, PdfSharp.Drawing.XFontStyle.Regular);
-            PdfSharp.Drawing.XFont fontt = new PdfSharp.Drawing.XFont("Arial", 16, PdfSharp.Drawing.XFontStyle.Regular);
+            PdfSharp.Drawing.XFont fonth = new PdfSharp.Drawing.XFont("Arial", 12, PdfSharp.Drawing.XFontStyleEx.Regular);
+            PdfSharp.Drawing.XFont fontt = new PdfSharp.Drawing.XFont("Arial", 16, PdfSharp.Drawing.XFontStyleEx.Regular);
 
             // The 50 left margin is reused as the top margin and subtracted from both sides for
             // the title width.

@@ -7,7 +7,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 namespace CalvoRix
 {
-    public delegate void HomeControlClickHandler(object sender, byte index);
 
     public class HomeControl : CustUserControl
     {

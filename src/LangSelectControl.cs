@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 namespace CalvoRix
 {
-    public delegate void LangSelectControlClickHandler(object sender);
 
     public class LangSelectControl : UserControl
     {

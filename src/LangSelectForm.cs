@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 namespace CalvoRix
 {
-    public delegate void LangSelectFormClickHandler(object sender);
     public class LangSelectForm: Form
     {
         public event LangSelectFormClickHandler ClickHandler;

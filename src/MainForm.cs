@@ -187,7 +187,7 @@ namespace CalvoRix
 						{
 							foreach(UInt64 s in Global.deviceList)
 							{
-								if(s==Global.sysData.serialNum)
+								if(s%10000000000==Global.sysData.serialNum)
 								{
 									Global.deviceList.Remove(s);
 									// Moves the matched serial to the front, stored as its low ten
@@ -203,7 +203,7 @@ namespace CalvoRix
 						{
 							// An empty list gets the current device with the same 10000000000
 							// offset; a non-empty list that lacks the serial is left unchanged.
-							Global.deviceList.Add(Global.sysData.serialNum%10000000000+10000000000);
+							Global.deviceList.Add((UInt64)(Global.sysData.serialNum%10000000000+10000000000));
 						}
 					}
 
@@ -533,7 +533,7 @@ namespace CalvoRix
 				case DialogResult.Yes:
 					e.Cancel = false;
 					// A Yes answer stops the watcher and the device thread before the form closes.
-					_watcher.Stop();	//Stop watching plugin
+					if(_watcher != null) _watcher.Stop();	//Stop watching plugin
 					Global.scsi.CloseDev();	//Stop polling device thread
 					break;
 				// A No answer cancels the close and minimizes instead; any other result leaves the

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 namespace CalvoRix
 {
-    public delegate void MenuControlClickHandler(object Sender, int btn);
 
     /// <summary>
     /// Menu bar whose buttons select pages; Global.pageSelected and Global.pagePrevSelected are

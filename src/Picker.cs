@@ -7,7 +7,6 @@ namespace CalvoRix {
     /// <summary>
     /// The handler receives the chosen date as "dd-MM-yy"; 5 March 2024 gives "05-03-24".
     /// </summary>
-    public delegate void DatePickerControlClickHandler( object sender, String date );
 
     public partial class DatePickerControl : UserControl {
         public event DatePickerControlClickHandler ClickHandeler;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 namespace CalvoRix
 {
-    public delegate void UpgradeControlClickHandler(object Sender);
 
     /// <summary>
     /// Page that shows the available firmware version and opens the upgrade dialog when a device is

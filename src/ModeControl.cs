@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace CalvoRix
+{
+    /// <summary>
+    /// Placeholder until its issue fills it.
+    /// </summary>
+    public class ModeControl : CustUserControl
+    {
+
+    }
+}
