@@ -464,12 +464,14 @@ namespace CalvoRix
 		private void MainForm_Shown(object sender, EventArgs e)
 		{
 			updateWin();
+			// Reads a device already connected before the form was shown.
+			usbPlugged(this);
 			if(Global.sysData.safeMode)
 			{
 				Global.ShowMsg(Properties.Resources.ResourceManager.GetString("msg_safe_mode"));
 			}
-			// A watcher failure is only logged; the device is still checked once at start-up
-			// below.
+			// A watcher failure is only logged; the device was still checked once at start-up
+			// above.
 			try{
 				WqlEventQuery q = new WqlEventQuery();
 				q.EventClassName = "__InstanceOperationEvent";
@@ -482,8 +484,6 @@ namespace CalvoRix
 			}catch(Exception f){
 				Console.WriteLine(f.Message);
 			}
-			// Reads a device already connected before the form was shown.
-			usbPlugged(this);
 		}
         /// <summary>
         /// Refreshes only the visible pages; hidden ones refresh in showPage when opened.

@@ -54,7 +54,7 @@ namespace CalvoRix.Tests
         public static void Reset()
         {
             Environment.SetEnvironmentVariable("CALVORIX_DEVICE", null);
-            string root = AppDomain.CurrentDomain.BaseDirectory;
+            string root = Global.getRootPath().TrimEnd('\\');
             foreach (string dir in new[] { "DAT", "RVW", "Pic", "Upgrade", "Download" })
                 if (Directory.Exists(Path.Combine(root, dir)))
                     Directory.Delete(Path.Combine(root, dir), true);
