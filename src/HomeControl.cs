@@ -744,7 +744,7 @@ namespace CalvoRix
 			this.currentPuffsTxt.ForeColor = Color.FromArgb(255, 102, 102);
 			this.currentPuffsTxt.Location = new Point(179, 51);
 			this.currentPuffsTxt.Name = "currentPuffsTxt";
-			this.currentPuffsTxt.Size = new Size(132, 23);
+			this.currentPuffsTxt.Size = new Size(132, 28);
 			this.currentPuffsTxt.TabIndex = 28;
 			this.currentPuffsTxt.Text = "0";
 			this.currentPuffsTxt.TextAlign = ContentAlignment.TopCenter;
@@ -756,7 +756,7 @@ namespace CalvoRix
 			this.totalPuffsTxt.ForeColor = Color.White;
 			this.totalPuffsTxt.Location = new Point(32, 51);
 			this.totalPuffsTxt.Name = "totalPuffsTxt";
-			this.totalPuffsTxt.Size = new Size(132, 23);
+			this.totalPuffsTxt.Size = new Size(132, 28);
 			this.totalPuffsTxt.TabIndex = 27;
 			this.totalPuffsTxt.Text = "0";
 			this.totalPuffsTxt.TextAlign = ContentAlignment.TopCenter;

@@ -1,0 +1,145 @@
+namespace CalvoRix
+{
+    partial class RVWEditForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.questionTxt = new System.Windows.Forms.Label();
+            this.txtBox1 = new System.Windows.Forms.TextBox();
+            this.txtBox2 = new System.Windows.Forms.TextBox();
+            this.txtBox3 = new System.Windows.Forms.TextBox();
+            this.yesBtn = new CalvoRix.CustomButton();
+            this.noBtn = new CalvoRix.CustomButton();
+            this.SuspendLayout();
+            // 
+            // questionTxt
+            // 
+            this.questionTxt.BackColor = System.Drawing.Color.Transparent;
+            this.questionTxt.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.questionTxt.ForeColor = System.Drawing.Color.White;
+            this.questionTxt.Location = new System.Drawing.Point(12, 8);
+            this.questionTxt.Name = "questionTxt";
+            this.questionTxt.Size = new System.Drawing.Size(365, 23);
+            this.questionTxt.TabIndex = 5;
+            this.questionTxt.Text = "Flavor name";
+            this.questionTxt.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // txtBox1
+            // 
+            this.txtBox1.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtBox1.Location = new System.Drawing.Point(112, 36);
+            this.txtBox1.MaxLength = 3;
+            this.txtBox1.Name = "txtBox1";
+            this.txtBox1.Size = new System.Drawing.Size(50, 23);
+            this.txtBox1.TabIndex = 0;
+            // 
+            // txtBox2
+            // 
+            this.txtBox2.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtBox2.Location = new System.Drawing.Point(170, 36);
+            this.txtBox2.MaxLength = 3;
+            this.txtBox2.Name = "txtBox2";
+            this.txtBox2.Size = new System.Drawing.Size(50, 23);
+            this.txtBox2.TabIndex = 1;
+            // 
+            // txtBox3
+            // 
+            this.txtBox3.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtBox3.Location = new System.Drawing.Point(228, 36);
+            this.txtBox3.MaxLength = 2;
+            this.txtBox3.Name = "txtBox3";
+            this.txtBox3.Size = new System.Drawing.Size(40, 23);
+            this.txtBox3.TabIndex = 2;
+            // 
+            // yesBtn
+            // 
+            this.yesBtn.BackgroundImage = global::CalvoRix.Properties.Resources.closetBtn;
+            this.yesBtn.drawShadow = true;
+            this.yesBtn.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.yesBtn.glowWidth = 10F;
+            this.yesBtn.Location = new System.Drawing.Point(112, 70);
+            this.yesBtn.Name = "yesBtn";
+            this.yesBtn.shadowColor = System.Drawing.Color.FromArgb(128, 255, 255, 255);
+            this.yesBtn.Size = new System.Drawing.Size(76, 26);
+            this.yesBtn.TabIndex = 3;
+            this.yesBtn.Text = "Yes";
+            this.yesBtn.textXOffset = 0F;
+            this.yesBtn.textYOffset = 0F;
+            this.yesBtn.UseVisualStyleBackColor = true;
+            this.yesBtn.xOffset = 2F;
+            this.yesBtn.yOffset = 2F;
+            // 
+            // noBtn
+            // 
+            this.noBtn.BackgroundImage = global::CalvoRix.Properties.Resources.closetBtn;
+            this.noBtn.drawShadow = true;
+            this.noBtn.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.noBtn.glowWidth = 10F;
+            this.noBtn.Location = new System.Drawing.Point(200, 70);
+            this.noBtn.Name = "noBtn";
+            this.noBtn.shadowColor = System.Drawing.Color.FromArgb(128, 255, 255, 255);
+            this.noBtn.Size = new System.Drawing.Size(76, 26);
+            this.noBtn.TabIndex = 4;
+            this.noBtn.Text = "No";
+            this.noBtn.textXOffset = 0F;
+            this.noBtn.textYOffset = 0F;
+            this.noBtn.UseVisualStyleBackColor = true;
+            this.noBtn.xOffset = 2F;
+            this.noBtn.yOffset = 2F;
+            // 
+            // RVWEditForm
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackgroundImage = global::CalvoRix.Properties.Resources.exitBg;
+            this.ClientSize = new System.Drawing.Size(389, 108);
+            this.ControlBox = false;
+            this.Controls.Add(this.noBtn);
+            this.Controls.Add(this.yesBtn);
+            this.Controls.Add(this.txtBox3);
+            this.Controls.Add(this.txtBox2);
+            this.Controls.Add(this.txtBox1);
+            this.Controls.Add(this.questionTxt);
+            this.DoubleBuffered = true;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "RVWEditForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Edit flavor";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label questionTxt;
+        private System.Windows.Forms.TextBox txtBox1;
+        private System.Windows.Forms.TextBox txtBox2;
+        private System.Windows.Forms.TextBox txtBox3;
+        private CustomButton yesBtn;
+        private CustomButton noBtn;
+    }
+}

@@ -1,0 +1,107 @@
+namespace CalvoRix
+{
+    partial class ReminderForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.msgTxt = new System.Windows.Forms.Label();
+            this.yesBtn = new CalvoRix.CustomButton();
+            this.noBtn = new CalvoRix.CustomButton();
+            this.SuspendLayout();
+            // 
+            // msgTxt
+            // 
+            this.msgTxt.BackColor = System.Drawing.Color.Transparent;
+            this.msgTxt.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.msgTxt.ForeColor = System.Drawing.Color.White;
+            this.msgTxt.Location = new System.Drawing.Point(12, 9);
+            this.msgTxt.Name = "msgTxt";
+            this.msgTxt.Size = new System.Drawing.Size(365, 52);
+            this.msgTxt.TabIndex = 2;
+            this.msgTxt.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // yesBtn
+            // 
+            this.yesBtn.BackgroundImage = global::CalvoRix.Properties.Resources.closetBtn;
+            this.yesBtn.drawShadow = true;
+            this.yesBtn.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.yesBtn.glowWidth = 10F;
+            this.yesBtn.Location = new System.Drawing.Point(114, 70);
+            this.yesBtn.Name = "yesBtn";
+            this.yesBtn.shadowColor = System.Drawing.Color.FromArgb(128, 255, 255, 255);
+            this.yesBtn.Size = new System.Drawing.Size(76, 26);
+            this.yesBtn.TabIndex = 0;
+            this.yesBtn.Text = "Yes";
+            this.yesBtn.textXOffset = 0F;
+            this.yesBtn.textYOffset = 0F;
+            this.yesBtn.UseVisualStyleBackColor = true;
+            this.yesBtn.xOffset = 2F;
+            this.yesBtn.yOffset = 2F;
+            // 
+            // noBtn
+            // 
+            this.noBtn.BackgroundImage = global::CalvoRix.Properties.Resources.closetBtn;
+            this.noBtn.drawShadow = true;
+            this.noBtn.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.noBtn.glowWidth = 10F;
+            this.noBtn.Location = new System.Drawing.Point(200, 70);
+            this.noBtn.Name = "noBtn";
+            this.noBtn.shadowColor = System.Drawing.Color.FromArgb(128, 255, 255, 255);
+            this.noBtn.Size = new System.Drawing.Size(76, 26);
+            this.noBtn.TabIndex = 1;
+            this.noBtn.Text = "No";
+            this.noBtn.textXOffset = 0F;
+            this.noBtn.textYOffset = 0F;
+            this.noBtn.UseVisualStyleBackColor = true;
+            this.noBtn.xOffset = 2F;
+            this.noBtn.yOffset = 2F;
+            // 
+            // ReminderForm
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackgroundImage = global::CalvoRix.Properties.Resources.exitBg;
+            this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.ClientSize = new System.Drawing.Size(389, 108);
+            this.ControlBox = false;
+            this.Controls.Add(this.noBtn);
+            this.Controls.Add(this.yesBtn);
+            this.Controls.Add(this.msgTxt);
+            this.DoubleBuffered = true;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "ReminderForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label msgTxt;
+        private CustomButton yesBtn;
+        private CustomButton noBtn;
+    }
+}
