@@ -1,31 +1,34 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace CalvoRix
 {
-    public partial class RVWEditForm : Form
+    /// <summary>
+    /// Modal dialog for a flavor name in three short parts; the caller reads DialogResult:
+    /// Yes takes getTxtBox, No leaves the name.
+    /// </summary>
+    public class RVWEditForm : ResetPuffForm
     {
-        /// <summary>
-        /// Modal dialog for a flavor name in three short parts; the caller reads DialogResult:
-        /// Yes takes getTxtBox, No leaves the name.
-        /// </summary>
+        private TextBox txtBox1 = new TextBox();
+        private TextBox txtBox2 = new TextBox();
+        private TextBox txtBox3 = new TextBox();
+
         public RVWEditForm()
         {
-            InitializeComponent();
-            this.yesBtn.MouseDown += new MouseEventHandler(this.yesBtn_MouseDown);
-            this.yesBtn.MouseUp += new MouseEventHandler(this.yesBtn_MouseUP);
-            this.noBtn.MouseDown += new MouseEventHandler(this.noBtn_MouseDown);
-            this.noBtn.MouseUp += new MouseEventHandler(this.noBtn_MouseUP);
-        }
-
-        protected override CreateParams CreateParams
-        {
-            get
+            enlarge();
+            this.Name = "RVWEditForm";
+            this.Text = "Edit flavor";
+            this.questionTxt.Height = 23;
+            this.questionTxt.Text = "Flavor name";
+            TextBox[] boxes = { txtBox1, txtBox2, txtBox3 };
+            for (int i = 0; i < boxes.Length; i++)
             {
-                CreateParams cp = base.CreateParams;
-                cp.ExStyle |= 0x02000000;    // WS_EX_COMPOSITED
-                return cp;
+                boxes[i].Font = this.questionTxt.Font;
+                boxes[i].Location = new Point(112 + i * 58, 36);
+                boxes[i].MaxLength = (i < 2) ? 3 : 2;
+                boxes[i].Size = new Size((i < 2) ? 50 : 40, 23);
+                boxes[i].TabIndex = i;
+                this.Controls.Add(boxes[i]);
             }
         }
 
@@ -42,34 +45,6 @@ namespace CalvoRix
         public string getTxtBox()
         {
             return txtBox1.Text + "-" + txtBox2.Text + "-" + txtBox3.Text;
-        }
-
-        private void yesBtn_MouseDown(object sender, EventArgs e)
-        {
-            yesBtn.BackgroundImage = CalvoRix.Properties.Resources.closeBtnPressed;
-            yesBtn.ForeColor = Color.White;
-            yesBtn.shadowColor = Global.BLACK_SHADOW_COLOR;
-            yesBtn.Refresh();
-        }
-
-        private void yesBtn_MouseUP(object sender, EventArgs e)
-        {
-            this.DialogResult = DialogResult.Yes;
-            this.Close();
-        }
-
-        private void noBtn_MouseDown(object sender, EventArgs e)
-        {
-            noBtn.BackgroundImage = CalvoRix.Properties.Resources.closeBtnPressed;
-            noBtn.ForeColor = Color.White;
-            noBtn.shadowColor = Global.BLACK_SHADOW_COLOR;
-            noBtn.Refresh();
-        }
-
-        private void noBtn_MouseUP(object sender, EventArgs e)
-        {
-            this.DialogResult = DialogResult.No;
-            this.Close();
         }
     }
 }

@@ -100,8 +100,8 @@ namespace CalvoRix
 
         #endregion
 
-        private System.Windows.Forms.Label questionTxt;
-        private CustomButton yesBtn;
-        private CustomButton noBtn;
+        protected System.Windows.Forms.Label questionTxt;
+        protected CustomButton yesBtn;
+        protected CustomButton noBtn;
     }
 }

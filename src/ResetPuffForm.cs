@@ -7,8 +7,8 @@ namespace CalvoRix
     public partial class ResetPuffForm : Form
     {
         /// <summary>
-        /// Modal dialog; the caller reads DialogResult: Yes means clear the current puffs, No means
-        /// leave them.
+        /// Modal Yes/No dialog; the caller reads DialogResult: Yes means clear the current puffs,
+        /// No means leave them. ReminderForm and RVWEditForm ask their own questions with it.
         /// </summary>
         public ResetPuffForm()
         {
@@ -17,6 +17,16 @@ namespace CalvoRix
             this.yesBtn.MouseUp += new MouseEventHandler(this.yesBtn_MouseUP);
             this.noBtn.MouseDown += new MouseEventHandler(this.noBtn_MouseDown);
             this.noBtn.MouseUp += new MouseEventHandler(this.noBtn_MouseUP);
+        }
+
+        /// <summary>
+        /// Room for a longer text or more controls above the buttons.
+        /// </summary>
+        protected void enlarge()
+        {
+            this.questionTxt.Height += 23;
+            this.yesBtn.Top = this.noBtn.Top = 70;
+            this.ClientSize = new Size(389, 108);
         }
 
         protected override CreateParams CreateParams
