@@ -44,6 +44,7 @@ namespace CalvoRix.Tests
                 MainForm f = Start();
                 Assert.Equal(new System.Drawing.Rectangle(0, 688, 1280, 35), Page<BottomControl>(f, "bottomControl1").Bounds);
                 Assert.True(Page<HomeControl>(f, "homeControl1").Visible);
+                Assert.True(Priv.Get<Label>(Page<HomeControl>(f, "homeControl1"), "label7").Visible);
 
                 Menu(f, "vaporingRecordBtn");
                 Assert.True(Page<VaporingRecordControl>(f, "vaporingRecordControl1").Visible);
@@ -115,6 +116,10 @@ namespace CalvoRix.Tests
                 MainForm f = Start();
                 TopControl top = Page<TopControl>(f, "topControl1");
                 Assert.Equal("Ann Lee", Priv.Get<Label>(top, "name").Text.Trim());
+                HomeControl home = Page<HomeControl>(f, "homeControl1");
+                Assert.False(Priv.Get<Label>(home, "label7").Visible);
+                Assert.Equal(Global.sysData.totalPuffs.ToString(), Priv.Get<Label>(home, "totalPuffsTxt").Text);
+                Assert.Equal(Global.sysData.puffs.ToString(), Priv.Get<Label>(home, "currentPuffsTxt").Text);
                 DateTime now = DateTime.Now;
                 Assert.Equal(now.Day + " " + Properties.Resources.ResourceManager.GetString("month" + now.Month) + ", " + now.Year,
                     Priv.Get<Label>(top, "lastLogin").Text);
