@@ -84,11 +84,12 @@ namespace CalvoRix
         }
 
         /// <summary>
-        /// The dial runs 5..99; min..max is spread over it.
+        /// The dial runs 5..99; min..max is spread over it (an empty range leaves it as it is).
         /// </summary>
         private void showDial()
         {
-            circularSliderControl1.AngleValue = 5 + (value - min) * 94 / (max - min);
+            if (max != min)
+                circularSliderControl1.AngleValue = 5 + (value - min) * 94 / (max - min);
         }
 
         private void circularSliderControl1_Click(object sender, int val)
