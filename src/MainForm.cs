@@ -183,6 +183,7 @@ namespace CalvoRix
 					}
 
 					if(Global.sysData.valid){
+						bool found = false;
 						if(Global.deviceList.Count>0)
 						{
 							foreach(UInt64 s in Global.deviceList)
@@ -195,15 +196,16 @@ namespace CalvoRix
 									// The loop breaks right after the Remove, so the enumerator is
 									// never advanced over the changed list.
 									Global.deviceList.Insert(0, s%10000000000+10000000000);
+									found = true;
 									break;
 								}
 							}
 						}
-						else
+						if(!found)
 						{
-							// An empty list gets the current device with the same 10000000000
-							// offset; a non-empty list that lacks the serial is left unchanged.
-							Global.deviceList.Add((UInt64)(Global.sysData.serialNum%10000000000+10000000000));
+							// A device not in the list yet goes to its front with the same
+							// 10000000000 offset.
+							Global.deviceList.Insert(0, (UInt64)(Global.sysData.serialNum%10000000000+10000000000));
 						}
 					}
 

@@ -136,8 +136,7 @@ namespace CalvoRix
                         for (var i = 0; i < SYSDATA_SIZE; i++)
                             Global.LogMessageToFile("sysData[0x" + i.ToString("X") + "]: 0x" + ((i == 32 || i == 33) ? "**" : buf[i].ToString("X")));
 
-                        setSysData(buf);
-                        res = true;
+                        res = setSysData(buf);
                     }
                 }
             }

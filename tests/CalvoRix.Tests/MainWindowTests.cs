@@ -150,18 +150,67 @@ namespace CalvoRix.Tests
         }
 
         [Fact]
-        public void SafeModeSaysSoAndLeavesOnlyTheVersionPage()
+        public void ANewDeviceJoinsTheStoredListInFront()
         {
             Device.Reset();
-            Device.Plug(42, 1, 0, "--safe");
-            using (Dialogs d = new Dialogs())
+            File.Create(Global.getRootPath() + "DAT\\0000000042.dat").Dispose();
+            Global.Init();
+            Device.Plug(77);
+            using (new Dialogs())
+            {
+                MainForm f = Start();
+                Assert.Equal(new[] { 10000000077UL, 10000000042UL }, Global.deviceList.ToArray());
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ADeviceWithABadChecksumIsLeftUntouched()
+        {
+            Device.Reset();
+            string img = Device.Plug(42);
+            Device.Write(img, Device.SYS + 255, new[] { (byte)(Device.Read(img, Device.SYS + 255, 1)[0] ^ 1) });
+            // The header's command count and the transfer buffer (0x200) change with any read.
+            int length = (int)new FileInfo(img).Length - Device.RECORDS;
+            byte[] sys = Device.Read(img, Device.SYS, 256), stored = Device.Read(img, Device.RECORDS, length);
+            using (new Dialogs())
+            {
+                MainForm f = Start();
+                Assert.False(Global.sysData.valid);
+                f.Dispose();
+            }
+            Assert.Equal(sys, Device.Read(img, Device.SYS, 256));
+            Assert.Equal(stored, Device.Read(img, Device.RECORDS, length));
+            Assert.Empty(Directory.GetFiles(Global.getRootPath() + "DAT"));
+        }
+
+        [Fact]
+        public void SafeModeSaysSoWritesNothingAndLeavesOnlyTheUpgrade()
+        {
+            Device.Reset();
+            string img = Device.Plug(42, 1, 0, "--safe");
+            byte[] before = Device.Read(img, Device.SYS, 256);
+            byte[] fw = new byte[2500];
+            new Random(1).NextBytes(fw);
+            File.WriteAllBytes(Global.getRootPath() + "Upgrade\\fw-0-15.bin", fw);
+            Global.langSelected = 0;
+            using (Dialogs d = new Dialogs().Answer(typeof(ResetPuffForm), r => Priv.Click(r, "yesBtn_MouseUP"))
+                                            .Answer(typeof(UpgradeEndForm), DialogResult.OK))
             {
                 MainForm f = Start();
                 Assert.Contains(Properties.Resources.msg_safe_mode, d.Shown);
+                Assert.Equal(before, Device.Read(img, Device.SYS, 256));
+                Priv.Click(Page<HomeControl>(f, "homeControl1"), "resetPuffBtn_MouseUP");
+                Assert.Equal(before, Device.Read(img, Device.SYS, 256));
+
                 Menu(f, "vaporingRecordBtn");
                 Assert.True(Page<HomeControl>(f, "homeControl1").Visible);
                 Menu(f, "versionBtn");
-                Assert.True(Page<VersionControl>(f, "versionControl1").Visible);
+                VersionControl version = Page<VersionControl>(f, "versionControl1");
+                Assert.True(version.Visible);
+                Priv.Click(version, "upgradeBtn_MouseUP");
+                Priv.Click(Priv.Get<UpgradeControl>(version, "upgradeControl1"), "syncBtn_MouseUP");
+                Assert.Equal(fw, Device.Read(img, Device.FLASH, fw.Length));
                 f.Dispose();
             }
         }
