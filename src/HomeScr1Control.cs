@@ -266,7 +266,7 @@ namespace CalvoRix {
             bottomSelBtn.Font = new Font(bottomSelBtn.Font.FontFamily, Global.dpiRatio * font);
             bottomSelBtn.textXOffset = xOffset;
         }
-        public void setBtn(CustomButton btn, int state) {
+        public static void setBtn(CustomButton btn, int state) {
             if (state == 1) {
                 btn.BackgroundImage = Resources.stealthLeftBtnBlueHi;
                 btn.ForeColor = Color.White;

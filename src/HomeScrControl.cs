@@ -46,18 +46,7 @@ namespace CalvoRix
         private void showStyle()
         {
             for (int i = 0; i < styleBtns.Length; i++)
-            {
-                if (i == style)
-                {
-                    styleBtns[i].BackgroundImage = Resources.stealthLeftBtnOrangeHi;
-                    styleBtns[i].ForeColor = Color.White;
-                }
-                else
-                {
-                    styleBtns[i].BackgroundImage = Resources.stealthLeftDisableBtn;
-                    styleBtns[i].ForeColor = Color.FromArgb(150, 150, 150);
-                }
-            }
+                HomeScr1Control.setBtn(styleBtns[i], i == style ? 2 : 0);
         }
 
         private void styleBtn_Click(object sender, EventArgs e)

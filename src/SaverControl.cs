@@ -86,18 +86,7 @@ namespace CalvoRix
         private void showStyle(CustomButton[] btns, byte selected)
         {
             for (int i = 0; i < btns.Length; i++)
-            {
-                if (i == selected)
-                {
-                    btns[i].BackgroundImage = Resources.stealthLeftBtnOrangeHi;
-                    btns[i].ForeColor = Color.White;
-                }
-                else
-                {
-                    btns[i].BackgroundImage = Resources.stealthLeftDisableBtn;
-                    btns[i].ForeColor = Color.FromArgb(150, 150, 150);
-                }
-            }
+                HomeScr1Control.setBtn(btns[i], i == selected ? 2 : 0);
         }
 
         private void saverOnBtn_Click(object sender, EventArgs e)
