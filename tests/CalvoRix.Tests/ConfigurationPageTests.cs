@@ -41,27 +41,11 @@ namespace CalvoRix.Tests
             return Enumerable.Range(0, 254).Where(i => before[i] != after[i]).ToArray();
         }
 
-        /// <summary>
-        /// Stores bytes in the device's system block with a right checksum and reads it again.
-        /// </summary>
-        static void Store(string img, int offset, params byte[] bytes)
-        {
-            byte[] b = Device.SysBlock(img);
-            bytes.CopyTo(b, offset);
-            ushort sum = 0;
-            for (int i = 0; i < 254; i++)
-                sum += b[i];
-            b[254] = (byte)(sum >> 8);
-            b[255] = (byte)sum;
-            Device.Write(img, Device.SYS, b);
-            Assert.True(Global.sysData.getSysData(true));
-        }
-
         [Fact]
         public void BatteryShowsVoltageAndPowerAndBlanksWithoutData()
         {
             string img = Device.Connect();
-            Store(img, 22, 0x01, 0x9A, 0x00, 0x4B);
+            Device.Store(img, 22, 0x01, 0x9A, 0x00, 0x4B);
             ConfigurationControl page = Page("batteryBtn");
 
             Assert.Equal("410", Priv.Get<Label>(page, "voltageTxt").Text);
@@ -114,7 +98,7 @@ namespace CalvoRix.Tests
         public void TemperatureAndTimeWritesUnitClockAndSetsTheDeviceDate()
         {
             string img = Device.Connect();
-            Store(img, 121, 1, 1);
+            Device.Store(img, 121, 1, 1);
             ConfigurationControl page = Page("temperatureBtn");
             CustomButton[] pairs = Priv.Get<CustomButton[]>(page, "pairBtns");
             CustomButton dateBtn = Priv.Get<CustomButton>(page, "dateBtn");

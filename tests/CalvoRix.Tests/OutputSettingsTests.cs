@@ -78,21 +78,13 @@ namespace CalvoRix.Tests
         public void VWOnType3StoresTheBigEndianPower()
         {
             string img = Device.Connect(type: 3);
-            byte[] b = Device.SysBlock(img);
-            b[1] = 10;
-            ushort sum = 0;
-            for (int i = 0; i < 254; i++)
-                sum += b[i];
-            b[254] = (byte)(sum >> 8);
-            b[255] = (byte)sum;
-            Device.Write(img, Device.SYS, b);
-            Assert.True(Global.sysData.getSysData(true));
+            Device.Store(img, 1, 10);
             VWControl page = VWPage();
             // 9.0..30.0 W: the dial's 76 is 24.9 W, one step up is 25.0 W.
             Priv.Call(page, "circularSliderControl1_Click", null, 76);
             Priv.Click(page, "addBtn_Click");
             Modify(page);
-            b = Device.SysBlock(img);
+            byte[] b = Device.SysBlock(img);
             Assert.Equal(250, b[40] << 8 | b[41]);
             Assert.Equal(1, b[117]);
         }

@@ -91,6 +91,22 @@ namespace CalvoRix.Tests
         }
 
         /// <summary>
+        /// Stores bytes in the device's system block with a right checksum and reads it again.
+        /// </summary>
+        public static void Store(string img, int offset, params byte[] bytes)
+        {
+            byte[] b = Device.SysBlock(img);
+            bytes.CopyTo(b, offset);
+            ushort sum = 0;
+            for (int i = 0; i < 254; i++)
+                sum += b[i];
+            b[254] = (byte)(sum >> 8);
+            b[255] = (byte)sum;
+            Device.Write(img, Device.SYS, b);
+            Assert.True(Global.sysData.getSysData(true));
+        }
+
+        /// <summary>
         /// The stored system block, after checking its checksum.
         /// </summary>
         public static byte[] SysBlock(string img)
