@@ -97,8 +97,10 @@ namespace CalvoRix
             base.OnPaint(e);
             if (this.Enabled == false)
                 return;
-            using (Bitmap bmpAlpha = new Bitmap(Properties.Resources.circularSildrNewBg))
-            using (Bitmap bmpdest = new Bitmap(Properties.Resources.circularSilderNewHi))
+            using (Bitmap bg = Properties.Resources.circularSildrNewBg)
+            using (Bitmap hi = Properties.Resources.circularSilderNewHi)
+            using (Bitmap bmpAlpha = new Bitmap(bg))
+            using (Bitmap bmpdest = new Bitmap(hi))
             using (Bitmap alphaColor = new Bitmap(bmpdest.Width, bmpdest.Height))
             using (Bitmap alphaOppo = new Bitmap(bmpdest.Width, bmpdest.Height))
             {
@@ -114,6 +116,7 @@ namespace CalvoRix
                 // highlight image; every other pixel keeps the background.
                 g.DrawArc(p, new Rectangle(6, 6, w - 12, h), 120, 240 - angle >= 0 ? 240 - angle : 600 - angle);
                 g.Dispose();
+                p.Dispose();
                 BitmapData aColorData = bmpAlpha.LockBits(new Rectangle(0, 0, bmpAlpha.Width, bmpAlpha.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                 BitmapData bColorData = bmpdest.LockBits(new Rectangle(0, 0, bmpdest.Width, bmpdest.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                 BitmapData alphaColorData = alphaColor.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
@@ -230,9 +233,9 @@ namespace CalvoRix
             Point v = new Point(p2.X - p1.X, p2.Y - p1.Y);
             double vmag = Math.Sqrt(SQR(v.X) + SQR(v.Y));
             double result = 0.0;
-            // A click exactly on the centre gives vmag 0 and NaN from the divisions, which ends as
-            // an undefined angle.
-            double theta = Math.Atan2((double)v.Y / vmag, (double)v.X / vmag);
+            // Atan2 takes the vector itself, so a point exactly on the centre gives angle 0 rather
+            // than NaN from dividing by vmag 0.
+            double theta = Math.Atan2((double)v.Y, (double)v.X);
             result = ToDeg(theta);
             return (result < 0) ? 360 + result : result;
         }
@@ -266,6 +269,7 @@ namespace CalvoRix
 
             int pct = (int)(((a * 9.4 / 300) + 0.5) * 10);
             valueTxt.Text = (pct / 10f).ToString("0.0");
+            this.Invalidate();
             if (ClickHandler != null)
             {
                 // Listeners get the value in tenths of a second, the same scale as AngleValue.

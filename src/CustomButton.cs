@@ -53,7 +53,7 @@ namespace CalvoRix
             get { return _drawShadow; }
         }
 
-        [Bindable(true), DefaultValue(typeof(int), "System.Drawing.Color.Black"), Description("Shadow color"), Category("Shadow")]
+        [Bindable(true), DefaultValue(typeof(Color), "Black"), Description("Shadow color"), Category("Shadow")]
         public Color shadowColor
         {
             set { _shadowColor = value; this.Invalidate(); }
@@ -237,12 +237,14 @@ namespace CalvoRix
                     p.Dispose();
 
                     glowGraphics.Dispose();
+                    matrix.Dispose();
                     // The transform is reset to identity so the stretched glow and the text fill
                     // land in client coordinates.
                     e.Graphics.Transform = new Matrix(1, 0, 0, 1, 0, 0);
                     e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                     e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     e.Graphics.DrawImage(glowBMP, this.ClientRectangle, 0, 0, glowBMP.Width, glowBMP.Height, GraphicsUnit.Pixel);
+                    glowBMP.Dispose();
 
                     SolidBrush stringBrush = new SolidBrush(ForeColor);
 
@@ -265,7 +267,7 @@ namespace CalvoRix
                     }
                     else if (this.TextAlign == ContentAlignment.MiddleRight)
                     {
-                        e.Graphics.DrawString(this.Text, this.Font, stringBrush, (this.ClientSize.Width - sizeF.Width) + textXOffset, (this.ClientSize.Height - this.Font.Height) / 2 + _yOffset + textYOffset);
+                        e.Graphics.DrawString(this.Text, this.Font, stringBrush, (this.ClientSize.Width - sizeF.Width) + textXOffset, (this.ClientSize.Height - this.Font.Height) / 2 + textYOffset);
                     }
                     else
                     {
@@ -311,29 +313,33 @@ namespace CalvoRix
                 DataGridViewPaintParts paintParts
                 )
             {
-                // The value must be a non-null string of at least one character. Its first
-                // character is the state flag, "1" for on and anything else for off, and the rest
-                // is the text; "1Alarm" draws a ticked box beside "Alarm".
-                string txt = ((string)value).Substring(1, ((string)value).Length - 1);
-                bool state = ((string)value).Substring(0, 1) == "1";
+                // The value's first character is the state flag, "1" for on and anything else for
+                // off, and the rest is the text; "1Alarm" draws a ticked box beside "Alarm". A
+                // null, DBNull or empty value draws an unticked box with no text.
+                string s = value as string ?? "";
+                string txt = s.Length > 0 ? s.Substring(1) : s;
+                bool state = s.StartsWith("1");
                 SizeF TextSize = graphics.MeasureString(txt, this.InheritedStyle.Font);
 
                 //Setting the backcolor of the cell
-                graphics.FillRectangle(new SolidBrush(this.InheritedStyle.BackColor), cellBounds); // Deafult color
+                using (var backBrush = new SolidBrush(this.InheritedStyle.BackColor))
+                    graphics.FillRectangle(backBrush, cellBounds); // Deafult color
 
                 //Drawing the cell bottom line
-                graphics.FillRectangle(new SolidBrush(Color.LightGray), new Rectangle(cellBounds.X, cellBounds.Y + cellBounds.Height - 2, cellBounds.Width, 2));
+                graphics.FillRectangle(Brushes.LightGray, new Rectangle(cellBounds.X, cellBounds.Y + cellBounds.Height - 2, cellBounds.Width, 2));
 
                 Image image = state == true ? Properties.Resources.checkBoxOn : Properties.Resources.checkBoxOff;
                 Bitmap bitmap = new Bitmap(image);
-                // The image's x of 20 and the text's x of 60 are fixed and do not add
-                // cellBounds.X. The image sits 18 pixels below the cell top.
-                graphics.DrawImage(bitmap, 20, cellBounds.Y + 18);
+                // The image sits 20 pixels and the text 60 pixels right of the cell's left edge.
+                // The image sits 18 pixels below the cell top.
+                graphics.DrawImage(bitmap, cellBounds.X + 20, cellBounds.Y + 18);
+                bitmap.Dispose();
+                image.Dispose();
 
                 // Text of an off entry is drawn grey.
                 using (var brush = new SolidBrush(state ? this.InheritedStyle.ForeColor : Color.FromArgb(128, 128, 128)))
                 {
-                    graphics.DrawString(txt, this.InheritedStyle.Font, brush, 60, cellBounds.Y + (cellBounds.Height - TextSize.Height) / 2 + 3);
+                    graphics.DrawString(txt, this.InheritedStyle.Font, brush, cellBounds.X + 60, cellBounds.Y + (cellBounds.Height - TextSize.Height) / 2 + 3);
                 }
             }
         }

@@ -117,7 +117,7 @@ namespace CalvoRix
       [Category("Appearance")]
       [Description("The color of the slider bar")]
       [Bindable(true)]
-      [DefaultValue(typeof(int), "System.Drawing.Color.Black")]
+      [DefaultValue(2)]
       public int BarWidth
       {
          get { return _barWidth; }
@@ -133,7 +133,7 @@ namespace CalvoRix
       [Category("Appearance")]
       [Description("The number of positions between tick marks")]
       [Bindable(true)]
-      [DefaultValue(5)]
+      [DefaultValue(10)]
       public int TickFrequency
       {
          get { return _tickFrequency; }
@@ -201,8 +201,9 @@ namespace CalvoRix
          // The whole control is repainted with the back color before the bar is drawn, centred
          // vertically and BarWidth pixels high.
          e.Graphics.Clear(this.BackColor);
-         Pen p = new Pen(_barColor, 2);
-         e.Graphics.FillRectangle(p.Brush, 0, (Height - _barWidth) / 2, Width, _barWidth);
+         using (Pen p = new Pen(_barColor, 2))
+         using (Brush b = p.Brush)
+            e.Graphics.FillRectangle(b, 0, (Height - _barWidth) / 2, Width, _barWidth);
       }
 
       #endregion
@@ -273,12 +274,12 @@ namespace CalvoRix
 
       private void MoveSlider()
       {
-         // Range span is |max| + |min|; with the defaults 0..100 that is 100. Setting Value only
+         // Range span is max - min; with the defaults 0..100 that is 100. Setting Value only
          // places the knob here and raises no ValueChanged event.
-         int SliderDistance = Math.Abs(_maxValue) + Math.Abs(_minValue);
-         // Fraction uses the raw value, not value minus minimum: with 0..100 and value 50 the
+         int SliderDistance = _maxValue - _minValue;
+         // Fraction is value minus minimum over the span: with 0..100 and value 50 the
          // fraction is 0.5 and the knob sits at 0.5 * (142 - 16) = 63.
-         float PositionValue = (float)_value / (float)SliderDistance;
+         float PositionValue = (float)(_value - _minValue) / (float)SliderDistance;
          knob.Left = Convert.ToInt32(PositionValue * (this.Width - knob.Width));
       }
 
@@ -290,11 +291,11 @@ namespace CalvoRix
          int sliderWidth = this.Width - this.knob.Width;
          float positionValue = (float)knob.Left / (float)sliderWidth;
          // Example: knob.Left 63 gives 63 / 126 = 0.5, times a span of 100 gives position 50.
-         int iPosition = Convert.ToInt32(positionValue * (Math.Abs(_maxValue) + Math.Abs(_minValue)));
+         int iPosition = Convert.ToInt32(positionValue * (_maxValue - _minValue));
 
          // Writes the field directly, bypassing the Value setter, so no bounds message and no
          // second MoveSlider call occur while dragging.
-         _value = (_minValue >= 0) ? (_minValue + iPosition) : (iPosition - _minValue);
+         _value = _minValue + iPosition;
 
          // The event fires on every knob move from the mouse, even when the computed value is
          // unchanged.

@@ -21,8 +21,8 @@ namespace CalvoRix
 
          set
          {
-            // Setting the same state again does nothing, so changing an image property does not
-            // refresh the shown image until the state changes.
+            // Setting the same state again does nothing; an image property of the current state
+            // shows its new image itself.
             if (_state != value)
             {
                _state = value;
@@ -52,9 +52,10 @@ namespace CalvoRix
          get { return _image0; }
          set
          {
-            // Only the stored image changes; the displayed Image is replaced only when State is
-            // next set to a different value.
+            // The displayed Image is replaced at once when State is 0, else when State is next set
+            // to 0.
             _image0 = value;
+            if (_state == 0) this.Image = value;
             this.Invalidate();
          }
       }
@@ -71,6 +72,7 @@ namespace CalvoRix
          set
          {
             _image1 = value;
+            if (_state == 1) this.Image = value;
             this.Invalidate();
          }
       }
@@ -87,6 +89,7 @@ namespace CalvoRix
          set
          {
             _image2 = value;
+            if (_state == 2) this.Image = value;
             this.Invalidate();
          }
       }
@@ -103,6 +106,7 @@ namespace CalvoRix
          set
          {
             _image3 = value;
+            if (_state == 3) this.Image = value;
             this.Invalidate();
          }
       }

@@ -98,6 +98,8 @@ namespace CalvoRix
                 // pixels show what lies behind.
                 if (this.BackgroundImage != null)
                     e.Graphics.DrawImage(this.BackgroundImage, this.ClientRectangle);
+                // Image and Paint handlers go on top, as for an opaque picture box.
+                base.OnPaint(e);
             }
             else
                 base.OnPaint(e);

@@ -18,6 +18,7 @@ namespace CalvoRix
             e.Graphics.TranslateTransform(this.Width / 2, this.Height / 2);
             e.Graphics.RotateTransform(this.RotateAngle);
             e.Graphics.DrawString(this.NewText, this.Font, brush, 0, 0);
+            brush.Dispose();
             // The base paint still runs, so any Text set on the label is drawn unrotated on top.
             base.OnPaint(e);
         }

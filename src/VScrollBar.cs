@@ -258,14 +258,14 @@ namespace CalvoRix
 
         private void MoveSlider()
         {
-            // Value-to-position mapping. The range is taken as |max| + |min|, so with min 0, max
-            // 100, value 25 and a 100-pixel track the knob sits 25 pixels below the top margin.
-            // When max is 0 the knob stays at the top margin.
-            int valueRange = Math.Abs(_maxValue) + Math.Abs(_minValue);
-            float percent = (float)_value / (float)valueRange;
+            // Value-to-position mapping. The range is max - min, so with min 0, max 100, value
+            // 25 and a 100-pixel track the knob sits 25 pixels below the top margin. When the
+            // range is empty the knob stays at the top margin.
+            int valueRange = _maxValue - _minValue;
+            float percent = (float)(_value - _minValue) / (float)valueRange;
 
             knobTop = topMargen;
-            if (_maxValue != 0)
+            if (valueRange != 0)
                 knobTop += Convert.ToInt32(percent * (Height - knobHeight - topMargen - bottomMargen));
 
             Refresh();
@@ -274,18 +274,18 @@ namespace CalvoRix
         private void CalculateSliderValue()
         {
             int height = Height - knobHeight - topMargen - bottomMargen;
-            // This is the reverse of the value-to-position mapping. The knob offset is divided by
-            // the free track height. A 50-pixel offset on a 100-pixel track with range 100 gives
-            // 50.
-            float percent = (float)knobTop / (float)height;
+            // This is the reverse of the value-to-position mapping. The knob offset below the top
+            // margin is divided by the free track height. A 50-pixel offset on a 100-pixel track
+            // with range 100 gives 50.
+            float percent = (float)(knobTop - topMargen) / (float)height;
 
             int value = 0;
             if (_maxValue != 0)
-                value = Convert.ToInt32(percent * (Math.Abs(_maxValue) + Math.Abs(_minValue)));
+                value = Convert.ToInt32(percent * (_maxValue - _minValue));
 
             // The value is written to the field directly, so it skips the bounds check in the
             // Value setter. It is then reported through CustScroll on every knob move.
-            _value = (_minValue >= 0) ? _minValue + value : value - _minValue;
+            _value = _minValue + value;
 
             if (CustScroll != null)
                 CustScroll(this, new EventArgs());
@@ -295,10 +295,10 @@ namespace CalvoRix
         {
             int height = Height - topMargen - bottomMargen;
 
-            // Each unit of Maximum gets an equal share of the track. The result is floored at 20
-            // pixels, so a 210-pixel control with Maximum 100 still gets a 20-pixel knob rather
-            // than 2.
-            int value = Maximum == 0 ? height : height / Maximum;
+            // Each of the |Maximum| + 1 positions gets an equal share of the track, so the knob
+            // leaves room to move. The result is floored at 20 pixels, so a 210-pixel control with
+            // Maximum 100 still gets a 20-pixel knob rather than 1.
+            int value = Maximum == 0 ? height : height / (Math.Abs(Maximum) + 1);
             if (value < 20) value = 20;
 
             return value;

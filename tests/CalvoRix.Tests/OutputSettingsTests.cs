@@ -90,6 +90,22 @@ namespace CalvoRix.Tests
         }
 
         [Fact]
+        public void DraggingTheDialRedrawsItsHandle()
+        {
+            using (Form f = new Form())
+            {
+                CircularSliderControl dial = new CircularSliderControl();
+                f.Controls.Add(dial);
+                f.Show();
+                Application.DoEvents();
+                // Pressed right of the centre: angle 7, near the end of the dial.
+                Priv.Call(dial, "ControlMouseDown", dial, new MouseEventArgs(MouseButtons.Left, 1, 170, 58, 0));
+                dial.Update();
+                Assert.Equal(Priv.Call(dial, "pointFromAngle", 7), Priv.Get<TransImg>(dial, "handleImg").Location);
+            }
+        }
+
+        [Fact]
         public void ModifyWithoutADeviceSaysSo()
         {
             Device.Reset();

@@ -85,6 +85,12 @@ namespace CalvoRix.Tests
                 Assert.Equal(2, bar.Maximum);
                 Priv.Call(bar, "MoveSlider", 1000);
                 Assert.Equal(2, Priv.Get<DataGridView>(list, "dataGridView1").FirstDisplayedScrollingRowIndex);
+
+                // Six devices, one row over: the knob leaves room to drag it there.
+                Global.deviceList.RemoveAt(6);
+                list.updateWin();
+                Priv.Call(bar, "MoveSlider", 1000);
+                Assert.Equal(1, Priv.Get<DataGridView>(list, "dataGridView1").FirstDisplayedScrollingRowIndex);
             }
         }
 
