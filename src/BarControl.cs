@@ -152,12 +152,17 @@ namespace CalvoRix {
                 Bitmap wifi = new Bitmap(Image);
                 // Left edge sits 1 px left of centre, bottom edge on the control's bottom.
                 e.Graphics.DrawImage(wifi, ClientRectangle.X + ClientRectangle.Width / 2 - 1, ClientRectangle.Height - wifi.Height);
+                wifi.Dispose();
             }
 
             /* icon.*/
-            Bitmap barWhiteDot = new Bitmap(CalvoRix.Properties.Resources.barWhiteDot);
+            // Each read of the resource makes a new bitmap, so it is disposed as well as its copy.
+            Bitmap barWhiteDotRes = CalvoRix.Properties.Resources.barWhiteDot;
+            Bitmap barWhiteDot = new Bitmap(barWhiteDotRes);
             // Dot is 9 px in from the right and 3 px below the bar top, so it follows BarHeight.
             e.Graphics.DrawImage(barWhiteDot, ClientRectangle.X + ClientRectangle.Width - 9, ClientRectangle.Height - _barHeight + 3);
+            barWhiteDot.Dispose();
+            barWhiteDotRes.Dispose();
         }
 
 

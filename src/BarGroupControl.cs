@@ -771,7 +771,7 @@ namespace CalvoRix
             }
             else
             {
-                if (((list[i].Width + list[i].Location.X - BAR_START_X + dx) / MIN_BARWIDTH) < 100)
+                if (((list[i].Width + list[i].Location.X - BAR_START_X + dx) / MIN_BARWIDTH) < 101)
                 {
                     setButtonLocation(i, list[i].Location.X + dx, list[i].Width, list[i].BarHeight);
                 }
@@ -807,7 +807,10 @@ namespace CalvoRix
                         totalWeight += mvrVWData[2 + i];
                     }
 
-                    mvrVWData[32] = totalWeight != 0 ? ((byte)(totalHeight / totalWeight)) : (byte)0;
+                    // Like the values, the average is stored big-endian in two bytes (32, 33).
+                    totalHeight = totalWeight != 0 ? totalHeight / totalWeight : 0;
+                    mvrVWData[32] = (byte)((totalHeight >> 8) & 0xff);
+                    mvrVWData[33] = (byte)((totalHeight) & 0xff);
 
                     // Dashes are dropped, and the rest of the name is written as one byte per char
                     // into an 8-byte field that is zeroed first.
@@ -930,11 +933,10 @@ namespace CalvoRix
             for (int i = 0; i < 10; i++)
             {
                 mvrVWData[index * 32 + 2 + i] = (byte)(dataOut[10 + i] + 5);
-                // The import reads 255 as an end tick of 0, not 5. updateWin later raises a first
-                // end below 5 back to 5.
+                // The import reads 255 back as an end tick of 5, the value saveTable wrote it for.
                 if(dataOut[10 + i] == 255)
                 {
-                    mvrVWData[index * 32 + 2 + i] = 0;
+                    mvrVWData[index * 32 + 2 + i] = 5;
                 }
                 mvrVWData[index * 32 + 12 + i] = (byte)(dataOut[i] + 20);
             }

@@ -53,7 +53,7 @@ namespace CalvoRix
             // 
             // closeTheWindowBtn
             // 
-            this.closeTheWindowBtn.BackgroundImage = global::CalvoRix.Properties.Resources.closeTheWindowBtnPressed;
+            this.closeTheWindowBtn.BackgroundImage = global::CalvoRix.Properties.Resources.closeTheWindowBtn;
             this.closeTheWindowBtn.drawShadow = true;
             this.closeTheWindowBtn.Font = new System.Drawing.Font("Lucida Sans Unicode", Global.dpiRatio * 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.closeTheWindowBtn.glowWidth = 10F;

@@ -50,7 +50,7 @@ namespace CalvoRix
 
         private void closeTheWindowBtn_MouseDown(object sender, EventArgs e)
         {
-            closeTheWindowBtn.BackgroundImage = CalvoRix.Properties.Resources.closeTheWindowBtn;
+            closeTheWindowBtn.BackgroundImage = CalvoRix.Properties.Resources.closeTheWindowBtnPressed;
             closeTheWindowBtn.ForeColor = Color.White;
             closeTheWindowBtn.shadowColor = Global.BLACK_SHADOW_COLOR;
             closeTheWindowBtn.Refresh();

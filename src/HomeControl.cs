@@ -279,7 +279,7 @@ namespace CalvoRix
             if (maxValue < 25)
                 maxValue = 25;
             else if(maxValue > 25) // Round up to a multiple of 5
-                maxValue = Math.Floor((maxValue + 4) / 5) * 5;
+                maxValue = Math.Ceiling(maxValue / 5) * 5;
             // purgeData1 is an output of setChartData, and it sets the stacking thresholds used
             // below.
             purgeData = purgeData1;  
@@ -361,10 +361,10 @@ namespace CalvoRix
         private void resetPuffBtn_MouseUP(object sender, EventArgs e)
         {
             this.resetPuffBtn.BackgroundImage = Properties.Resources.resetPuff;
-            ResetPuffForm dlg = new ResetPuffForm();
             // Nothing is written unless the user confirms with Yes.
-            if (dlg.ShowDialog() != DialogResult.Yes)
-                return;
+            using (ResetPuffForm dlg = new ResetPuffForm())
+                if (dlg.ShowDialog() != DialogResult.Yes)
+                    return;
             if (Global.scsi.CheckDevice(false) == 0)
             {
                 //set zero for TAG_TOTALPUFF(2, 4)
@@ -461,6 +461,7 @@ namespace CalvoRix
             // Places the import dialog near the Data Import button in screen coordinates.
             getForm.Location = this.PointToScreen(new Point(this.Location.X + 720, this.Location.Y - 98));
             getForm.ShowDialog();
+            getForm.Dispose();
             // Refreshes the view so the counters and chart include the imported records.
             updateWin();
             Global.ShowMsg("Read the record number: " + Global.sysData.gotRecords);

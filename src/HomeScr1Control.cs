@@ -186,8 +186,8 @@ namespace CalvoRix {
                     power = Global.sysData.outputPower / 10f;
                     res = Global.sysData.resistance / 10f;
                     vol = Global.sysData.outputVoltage / 10f;
-                    // Menu types 0 and 3 show watts. All other menu types show volts.
-                    if (Global.sysData.menuType == 0 || Global.sysData.menuType == 3) {
+                    // Menu types 1 and 3 show watts. All other menu types show volts.
+                    if (Global.sysData.menuType == 1 || Global.sysData.menuType == 3) {
                         str = power.ToString("0.0") + "W\n" + res.ToString("0.0") + "Ω";
                     } else {
                         str = vol.ToString("0.0") + "V\n" + res.ToString("0.0") + "Ω";
@@ -239,7 +239,7 @@ namespace CalvoRix {
                     float power, vol;
                     power = Global.sysData.outputPower / 10f;
                     vol = Global.sysData.outputVoltage / 10f;
-                    if (Global.sysData.menuType == 0 || Global.sysData.menuType == 3) {
+                    if (Global.sysData.menuType == 1 || Global.sysData.menuType == 3) {
                         logoTxt = power.ToString("0.0") + "W";
                     } else {
                         logoTxt = vol.ToString("0.0") + "V";
@@ -262,8 +262,10 @@ namespace CalvoRix {
             bottomSelBtn.Text = logoTxt;
             bottomSelBtn.glowFontHeight = height;
             // A new Font is built on every call, and it is scaled by dpiRatio like the designer
-            // fonts.
-            bottomSelBtn.Font = new Font(bottomSelBtn.Font.FontFamily, Global.dpiRatio * font);
+            // fonts. The one it replaces is disposed.
+            Font oldFont = bottomSelBtn.Font;
+            bottomSelBtn.Font = new Font(oldFont.FontFamily, Global.dpiRatio * font);
+            oldFont.Dispose();
             bottomSelBtn.textXOffset = xOffset;
         }
         public static void setBtn(CustomButton btn, int state) {
@@ -457,6 +459,8 @@ namespace CalvoRix {
                     // A logo counts as imported when at least one picture was found. The preview
                     // shows the first file.
                     if (Global.PicData[order].PicDataHead.PicAllNumber > 0) {
+                        if (logoPic.Image != null)
+                            logoPic.Image.Dispose();
                         logoPic.Image = Image.FromFile(Global.PicData[6].FilePath[0]);
                         logoPic.Visible=true;
                         bottomSelBtn.Text = "";

@@ -26,10 +26,12 @@ namespace CalvoRix
             }
         } 
         List<CustomButton> list = new List<CustomButton>();
+        // Index of the highlighted button; 6 when none is.
+        int langSelected;
 
         public LangSelectControl(){
             int langIndex=0,languageFileVer=0; bool download=false;
-            int langSelected = Global.langSelected;
+            langSelected = Global.langSelected;
             InitializeComponent();
             // A button's position in this list is its language index. It is passed to
             // getUpgradeFileName and stored in Global.langSelected, so the order must match the
@@ -44,7 +46,7 @@ namespace CalvoRix
                 btn.ForeColor = download ? Color.Black : Color.Gray;
                 // If the stored language is unavailable, the highlight moves to the next index.
                 // The loop re-checks each later button, so it lands on the first enabled one after
-                // it. Only the local copy changes.
+                // it. Only this control's copy changes, not Global.langSelected.
                 if( (langIndex == langSelected) && !download ){ langSelected++; }
                langIndex++;
             }
@@ -89,11 +91,12 @@ namespace CalvoRix
         /// </summary>
         private void Btn_MouseDown(object sender, EventArgs e){
             CustomButton btn = (CustomButton)sender;
-            BtnOff(list[Global.langSelected]);
+            if(langSelected <= 5){ BtnOff(list[langSelected]); }
             BtnOn(btn);
             // Only the six list buttons carry this handler, so the index is 0 to 5 and fits a
             // byte.
             Global.langSelected = (byte)list.IndexOf(btn);
+            langSelected = Global.langSelected;
         }
 
        private void Btn_MouseUP(object sender, EventArgs e){

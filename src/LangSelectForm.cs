@@ -30,6 +30,8 @@ namespace CalvoRix
         /// </summary>
         public void LangSelectControlControlClick(object sender){
             if(ClickHandler != null) ClickHandler (this);
+            // Closing deactivates the form; the owner has been told already.
+            this.Deactivate -= Form_Deactivate;
             this.Close();
         }
 

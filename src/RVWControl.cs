@@ -251,9 +251,8 @@ namespace CalvoRix
               rvwSelectControl1.getFlavor(Global.rvwSelected).Replace("-", (string) null);
             if (saveFileDialog.ShowDialog() != DialogResult.OK)
               break;
-            // OpenOrCreate does not truncate, but every profile file is exactly 20 bytes, so
-            // overwriting an existing profile file replaces all of it.
-            using (var fileStream = File.Open(saveFileDialog.FileName, FileMode.OpenOrCreate, FileAccess.Write))
+            // Create truncates an existing file, so the new 20-byte profile replaces all of it.
+            using (var fileStream = File.Open(saveFileDialog.FileName, FileMode.Create, FileAccess.Write))
             {
               using (var binaryWriter = new BinaryWriter(fileStream))
               {
@@ -361,6 +360,7 @@ namespace CalvoRix
           flavorBtn.Text = editForm.getTxtBox();
           break;
       }
+      editForm.Dispose();
     }
 
     private void vvBtn_Click(object sender, EventArgs e)

@@ -64,6 +64,7 @@ namespace CalvoRix
             {
                 UpgradeForm upgradeForm = new UpgradeForm();
                 DialogResult res = upgradeForm.ShowDialog();
+                upgradeForm.Dispose();
                 
                 // Both results are handled the same way.
                 switch (res)

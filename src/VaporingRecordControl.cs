@@ -956,8 +956,9 @@ namespace CalvoRix
                 // screen coordinates.
                 p.X = parentP.X + 840;
                 p.Y = this.Location.Y + 345;
-                dlg.Location = this.PointToScreen(p);
+                dlg.Location = this.Parent.PointToScreen(p);
                 dlg.ShowDialog();
+                dlg.Dispose();
             }
         }
 

@@ -90,6 +90,23 @@ namespace CalvoRix.Tests
         }
 
         [Fact]
+        public void RVWOnType3StoresTheBigEndianAverage()
+        {
+            string img = Device.Connect(type: 3);
+            Device.Store(img, 1, 10);    // 1.0 ohm: 9.0..30.0 W
+            // End ticks 5 .. 14, every value 30.0 W.
+            for (int i = 0; i < 10; i++)
+                Device.Store(img, 140 + 2 * i, 1, 44);
+            Global.switchSelected = 3;
+            RVWControl page = new RVWControl();
+            page.updateWin();
+            Modify(page);
+            byte[] b = Device.SysBlock(img);
+            Assert.Equal(300, b[140] << 8 | b[141]);
+            Assert.Equal(300, b[160] << 8 | b[161]);
+        }
+
+        [Fact]
         public void ModifyWithoutADeviceSaysSo()
         {
             Device.Reset();

@@ -117,6 +117,23 @@ namespace CalvoRix.Tests
         }
 
         [Fact]
+        public void HomeScreenOfType3ShowsVoltsInVVAndWattsInVWEverywhere()
+        {
+            string img = Device.Connect(42, 3);
+            Device.Store(img, 38, 2);    // slot 1 shows the output readout
+            HomeScr1Control page = new HomeScr1Control();
+            foreach (byte menu in new byte[] { 0, 1 })
+            {
+                Device.Store(img, 117, menu);
+                page.updateWin();
+                string output = menu == 0 ? "4.0V" : "15.0W";
+                Assert.Equal(output, Priv.Get<CustomButton>(page, "mainTxt").Text);
+                Assert.Equal(output + "\n1.5Ω", Priv.Get<CustomButton>(page, "topSelBtn1").Text);
+                Assert.Equal(output, Priv.Get<CustomButton>(page, "bottomSelBtn").Text);
+            }
+        }
+
+        [Fact]
         public void SaverModifyWritesTimeAndStylesAndOffAsEE()
         {
             string img = Device.Connect(42, 3);
