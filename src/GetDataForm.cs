@@ -574,7 +574,14 @@ namespace CalvoRix
                 }
             }
             progressBar(f, 1, 1, 0, 100);
-            document.Save(filename);
+            try
+            {
+                document.Save(filename);
+            }
+            catch (IOException)
+            {
+                Global.ShowMsg(Properties.Resources.msg_open_error);
+            }
             formClose(f);
         }
 
@@ -637,8 +644,8 @@ namespace CalvoRix
 
         /// <summary>
         /// Writes the slot's DataBuf to the device at its offset in 1 KiB blocks, reading each
-        /// block back and comparing it. Any write-address, read or verify failure shows a message
-        /// and returns false.
+        /// block back and comparing it. Any transfer, write-address, read or verify failure shows a
+        /// message and returns false.
         /// </summary>
         private bool WriteData(GetDataForm f, int index, uint start, uint total)
         {
@@ -738,9 +745,8 @@ namespace CalvoRix
                 }
                 else
                 {
-                    // If the first send fails, i does not advance, so the same block is tried
-                    // again and the message is shown again.
                     Global.ShowMsg(Properties.Resources.msg_data_transfer_error + f0b.ToString("X"));
+                    goto ERROR;
                 }
             }
 
@@ -890,7 +896,18 @@ namespace CalvoRix
             }
             if (File.Exists(filename))
             {
-                using (TextWriter tw = new StreamWriter(filename, false))
+                TextWriter tw;
+                try
+                {
+                    tw = new StreamWriter(filename, false);
+                }
+                catch (IOException)
+                {
+                    Global.ShowMsg(Properties.Resources.msg_open_error);
+                    formClose(f);
+                    return;
+                }
+                using (tw)
                 {
                     string line = "";
                     // The serial is padded to 10 digits, and the ="..." wrapper keeps its zeros.

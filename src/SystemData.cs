@@ -127,6 +127,7 @@ namespace CalvoRix
                 byte[] buf = new byte[1024];
 
                 bool sent = Global.scsi.SendCmd(cdb, sb, 0, buf, 0);
+                res = false;
                 if (sent)
                 {
                     cdb[0] = 0xC9;
@@ -426,8 +427,8 @@ namespace CalvoRix
                 for (i = 0; i < rq; i++)
                 {
                     // When the file is empty, wp is 0 and this loop never runs, so flag keeps its
-                    // value from the previous record (1 at the start) and decides alone whether
-                    // the record is appended.
+                    // value from the previous record (1 at the start); the append below then
+                    // checks the record's date itself.
                     for (k = 0; k < wp; k++)
                     {
                         if (checkDateVaild(buf, i * 8))
@@ -452,8 +453,9 @@ namespace CalvoRix
                             }
                         }
                     }
-                    // Append only when the scan ran past every entry without an insert or match.
-                    if (flag > 0 && k >= wp)
+                    // Append only a valid record, when the scan ran past every entry without an
+                    // insert or match.
+                    if (flag > 0 && k >= wp && checkDateVaild(buf, i * 8))
                     {
                         for (ulong j = 0; j < 8; j++)
                         {
@@ -602,7 +604,7 @@ namespace CalvoRix
                                                 else if (target == 2)
                                                     value = power * (temp[i * 8 + 7] / 10.0);
                                                 dataBuf[(int)Math.Round(power) - 1] += value;
-                                                sum += power;
+                                                sum += power * value;
                                                 // In power modes the totals add the weighted value
                                                 // instead of 1, so the average is weighted by
                                                 // target.
@@ -690,7 +692,7 @@ namespace CalvoRix
                                                 else if (target == 2)
                                                     value = power * (temp[i * 8 + 7] / 10.0);
                                                 dataBuf[(int)Math.Round(power) - 1] += value;
-                                                sum += power;
+                                                sum += power * value;
                                                 totalP += value;
 
                                                 if ((temp[i * 8 + 4] & 0x80) > 0)
@@ -775,7 +777,7 @@ namespace CalvoRix
                                                 else if (target == 2)
                                                     value = power * (temp[i * 8 + 7] / 10.0);
                                                 dataBuf[(int)Math.Round(power) - 1] += value;
-                                                sum += power;
+                                                sum += power * value;
                                                 totalP += value;
 
                                                 if ((temp[i * 8 + 4] & 0x80) > 0)
@@ -1024,7 +1026,7 @@ namespace CalvoRix
                     }
                 }
             }
-            if (get)
+            if (get && !gotData)
             {
                 year = yearTemp;
                 month = monthTemp;

@@ -35,6 +35,15 @@ namespace CalvoRix.Tests
         }
 
         [Fact]
+        public void ADeviceThatStopsAnsweringAfterItsInquiryGivesNoRead()
+        {
+            string img = Device.Connect();
+            uint answered = BitConverter.ToUInt32(Device.Read(img, 0x10, 4), 0);
+            Device.Write(img, 0xC, BitConverter.GetBytes(answered + 1));
+            Assert.False(Global.sysData.getSysData(true));
+        }
+
+        [Fact]
         public void NoDeviceReadsNothingAndSaysSo()
         {
             Device.Reset();

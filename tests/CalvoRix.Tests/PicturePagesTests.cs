@@ -158,6 +158,26 @@ namespace CalvoRix.Tests
         }
 
         [Fact]
+        public void AnUploadToADeviceThatStopsAnsweringFailsAtItsFirstBlock()
+        {
+            string img = Device.Connect(42, 3);
+            SaverControl page = new SaverControl();
+            using (ImportAnswers(Pictures(128, 1)))
+                Priv.Click(page, "importBtn_MouseUP", Priv.Get<CustomButton>(page, "import1Btn"));
+            Device.Write(img, 0xC, BitConverter.GetBytes(1));
+            using (Dialogs d = new Dialogs())
+            using (Timer answerAgain = new Timer { Interval = 50 })
+            {
+                // Should the upload retry, the device answers again after its second message.
+                answerAgain.Tick += (s, e) => { if (d.Shown.Count > 1) Device.Write(img, 0xC, new byte[4]); };
+                answerAgain.Start();
+                new GetDataForm(2, null, 0, null).ShowDialog();
+                Assert.Equal(new[] { Resources.msg_data_transfer_error + "80000" }, d.Shown);
+            }
+            Assert.Equal(1u, Global.PicData[4].PicDataHead.PicAllNumber);
+        }
+
+        [Fact]
         public void AFolderWithOtherFilesIsRefused()
         {
             Device.Connect(42, 3);

@@ -170,6 +170,24 @@ namespace CalvoRix.Tests
             Assert.DoesNotContain("11:00:00", text);
         }
 
+        [Fact]
+        public void ExportOntoAFileHeldOpenSaysSo()
+        {
+            Device.Connect(42);
+            WriteDat(42, Record(24, 3, 7, 9, 0));
+            VaporingRecordControl page = Page();
+            string path = Path.Combine(Path.GetTempPath(), "calvorix-held-open");
+            using (File.Create(path))
+            using (Dialogs d = new Dialogs())
+            {
+                // The export's own work, run on this thread so that a throw fails the test.
+                foreach (string job in new[] { "CreatePdf", "CreateCsv" })
+                    using (GetDataForm form = new GetDataForm(0, null, 0, null))
+                        Priv.Call(form, job, form, path, Priv.Get<byte>(page, "mMode"), Priv.Get<DateRange[]>(page, "chartRange"));
+                Assert.Equal(new[] { Properties.Resources.msg_open_error, Properties.Resources.msg_open_error }, d.Shown);
+            }
+        }
+
         static string PdfText(string path)
         {
             StringBuilder sb = new StringBuilder();

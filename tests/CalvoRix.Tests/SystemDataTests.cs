@@ -86,6 +86,19 @@ namespace CalvoRix.Tests
             Assert.Equal(2, file[16 + 1] & 0xF);
         }
 
+        [Fact]
+        public void SortRecordsStoresNoRecordWithABadDate()
+        {
+            Device.Reset();
+            Global.sysData.serialNum = 7;
+            List<byte> records = new List<byte>(Record(24, 13, 1, 9, 0));
+            records.AddRange(Record(24, 3, 1, 9, 0));
+            records.AddRange(Record(24, 3, 0, 9, 0));
+            Global.sysData.sortRecords(records, true);
+            Assert.Equal(1ul, Global.sysData.gotRecords);
+            Assert.Equal(Record(24, 3, 1, 9, 0), File.ReadAllBytes(Global.getRootPath() + "DAT\\0000000007.dat"));
+        }
+
         static void WriteDat(uint serial, params byte[][] records)
         {
             using (FileStream fs = File.Create(Global.getRootPath() + "DAT\\" + serial.ToString("0000000000") + ".dat"))
@@ -114,6 +127,29 @@ namespace CalvoRix.Tests
             Array.Clear(buf, 0, 31);
             Global.sysData.setChartData(0, range, buf, 31, ref avg, ref count, ref vv, ref vw, 1, false);
             Assert.Equal(4.5, buf[7], 6);
+        }
+
+        [Fact]
+        public void SetChartDataAveragesPowerWeightedByTime()
+        {
+            Device.Reset();
+            WriteDat(9, Record(24, 3, 5, 9, 0, volt: 37, time: 20), Record(24, 3, 5, 10, 0, volt: 40, time: 60));
+            DateRange[] range = { new DateRange { year = 24, month = 3 }, new DateRange { year = 24, month = 3 } };
+            double avg = 0, count = 0, vv = 0, vw = 0;
+            Global.sysData.setChartData(6, range, new double[30], 30, ref avg, ref count, ref vv, ref vw, 1, false);
+            // 9.13 W for 2 s and 10.67 W for 6 s.
+            Assert.Equal((3.7 * 37 / 15 * 2 + 4.0 * 40 / 15 * 6) / 8, avg, 4);
+        }
+
+        [Fact]
+        public void LatestRecordOfAllDevicesIsTheRequestedDayWhenOneHasIt()
+        {
+            Device.Reset();
+            WriteDat(9, Record(24, 3, 5, 9, 0));
+            WriteDat(10, Record(24, 3, 7, 9, 0));
+            byte year = 24, month = 3, day = 7;
+            Assert.True(Global.sysData.getLatestRecord(ref year, ref month, ref day, true));
+            Assert.Equal(7, day);
         }
 
         [Fact]
