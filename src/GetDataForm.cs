@@ -809,7 +809,9 @@ namespace CalvoRix
                     // data written later.
                     if ((theImage.Width != 64) || theImage.Height != h)
                     {
-                        theImage = Global._resize(theImage, 64, h);
+                        Bitmap fileImage = theImage;
+                        theImage = Global._resize(fileImage, 64, h);
+                        fileImage.Dispose();
                     }
                     Global.PicData[Index].PicIndex[j].Offset[0] = (byte)((Address >> 16) & 0x000000ff);
                     Global.PicData[Index].PicIndex[j].Offset[1] = (byte)((Address >> 8) & 0x000000ff);
@@ -837,6 +839,7 @@ namespace CalvoRix
                     }
                     Console.WriteLine("PicData[Index].PicIndex[j].Lenght: " + Global.PicData[Index].PicIndex[j].Lenght);
                     Address += Global.PicData[Index].PicIndex[j].Lenght;
+                    theImage.Dispose();
                 }
             }
             progressBar(f, 1, 1, 0, 50);
@@ -857,7 +860,9 @@ namespace CalvoRix
                     Bitmap theImage = (Bitmap)Image.FromFile(Global.PicData[Index].FilePath[j]);
                     if ((theImage.Width != 64) || theImage.Height != h)
                     {
-                        theImage = Global._resize(theImage, 64, h);
+                        Bitmap fileImage = theImage;
+                        theImage = Global._resize(fileImage, 64, h);
+                        fileImage.Dispose();
                     }
                     if (Global.PicData[Index].PicType[j] == 0)
                     {
@@ -874,6 +879,7 @@ namespace CalvoRix
 
                     Global.memcopyA(Global.PicData[Index].DataBuf, Address, q, 0, Transferred);
                     Address += Transferred;
+                    theImage.Dispose();
                 }
             }
             progressBar(f, 1, 1, 0, 100);

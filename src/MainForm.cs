@@ -369,6 +369,7 @@ namespace CalvoRix
 			Graphics g = CreateGraphics();
 			// Ratio of the design DPI (96) to the screen DPI, e.g. 96/120 = 0.8 at 125% scaling.
 			Global.dpiRatio = 96f/g.DpiX;
+			g.Dispose();
 
 			InitializeComponent();
 
@@ -439,9 +440,8 @@ namespace CalvoRix
 				{
 					foreach (PropertyData prop in mbo.Properties)
 					{
-						// prop.Value is dereferenced, so an InterfaceType with no value would
-						// throw here.
-						if (prop.Name == "InterfaceType" && prop.Value.ToString() == "USB")
+						// An InterfaceType with no value is not USB.
+						if (prop.Name == "InterfaceType" && prop.Value != null && prop.Value.ToString() == "USB")
 						{
 							interfaceTypeIsUSB = true;
 							break;
@@ -546,6 +546,7 @@ namespace CalvoRix
 					this.Show();
 					break;
 			}
+			exitDialog.Dispose();
 		}
 		
 		private void AddMouseMoveHandler(Control c)
