@@ -10,7 +10,6 @@ namespace CalvoRix
 
     public class HomeControl : CustUserControl
     {
-        private HomeControlClickHandler pageChangeClick;
         private Button vaporingRecordBtn;
         private Button modeSettingsBtn;
         private Button configurationBtn;
@@ -42,37 +41,7 @@ namespace CalvoRix
         private PictureBox pictureBox4;
         private byte chartMode = 0;
 
-        public event HomeControlClickHandler PageChangeClick
-        {
-			add
-			{
-				HomeControlClickHandler homeControlClickHandler;
-				HomeControlClickHandler homeControlClickHandler1 = pageChangeClick;
-		
-				// This is a lock-free add. If another thread replaced pageChangeClick between the
-				// read and the swap, CompareExchange returns a different delegate and the combine
-				// is retried with it.
-				do
-				{
-					homeControlClickHandler = homeControlClickHandler1;
-					HomeControlClickHandler homeControlClickHandler2 = (HomeControlClickHandler)Delegate.Combine(homeControlClickHandler, value);
-					homeControlClickHandler1 = System.Threading.Interlocked.CompareExchange<HomeControlClickHandler>(ref pageChangeClick, homeControlClickHandler2, homeControlClickHandler);
-				} while (homeControlClickHandler1 != homeControlClickHandler);
-			}
-			remove
-			{
-				HomeControlClickHandler homeControlClickHandler;
-				HomeControlClickHandler homeControlClickHandler1 = pageChangeClick;
-		
-				// The same retry loop as in add, so a concurrent add or remove is never lost.
-				do
-				{
-					homeControlClickHandler = homeControlClickHandler1;
-					HomeControlClickHandler homeControlClickHandler2 = (HomeControlClickHandler)Delegate.Remove(homeControlClickHandler, value);
-					homeControlClickHandler1 = System.Threading.Interlocked.CompareExchange<HomeControlClickHandler>(ref pageChangeClick, homeControlClickHandler2, homeControlClickHandler);
-				} while (homeControlClickHandler1 != homeControlClickHandler);
-			}
-        }
+        public event HomeControlClickHandler PageChangeClick;
 
         /* As the windows title bar X, Max, Min overlay this window and cause window flicker,
          * So cancel using the SetStyle function to double buffered instead of CreateParams, 
@@ -411,8 +380,8 @@ namespace CalvoRix
             this.vaporingRecordBtn.BackgroundImage = Properties.Resources.vaporingRecordMain;
             // In safe mode the three main page buttons do nothing. Page indices are 1 for records,
             // 2 for mode settings and 3 for configuration.
-            if (!Global.sysData.safeMode && this.pageChangeClick != null)
-                this.pageChangeClick(this, 1);
+            if (!Global.sysData.safeMode && this.PageChangeClick != null)
+                this.PageChangeClick(this, 1);
         }
 
         private void modeSettingsBtn_MouseDown(object sender, EventArgs e)
@@ -424,8 +393,8 @@ namespace CalvoRix
         private void modeSettingsBtn_MouseUP(object sender, EventArgs e)
         {
             this.modeSettingsBtn.BackgroundImage = Properties.Resources.modelSettingMain;
-            if (!Global.sysData.safeMode && this.pageChangeClick != null)
-                this.pageChangeClick(this, 2);
+            if (!Global.sysData.safeMode && this.PageChangeClick != null)
+                this.PageChangeClick(this, 2);
         }
 
         private void configurationBtn_MouseDown(object sender, MouseEventArgs e)
@@ -437,8 +406,8 @@ namespace CalvoRix
         private void configurationBtn_MouseUP(object sender, MouseEventArgs e)
         {
             this.configurationBtn.BackgroundImage = Properties.Resources.configurationMain;
-            if (!Global.sysData.safeMode && this.pageChangeClick != null)
-                this.pageChangeClick(this, 3);
+            if (!Global.sysData.safeMode && this.PageChangeClick != null)
+                this.PageChangeClick(this, 3);
         }
 
         private void dataImportBtn_MouseDown(object sender, EventArgs e)
@@ -560,21 +529,21 @@ namespace CalvoRix
         private void flavorOneBtn_Click(object sender, EventArgs e)
         {
             // Flavor buttons open pages 4 to 6. They are not blocked by safe mode.
-            if (this.pageChangeClick != null)
-                this.pageChangeClick(this, 4);
+            if (this.PageChangeClick != null)
+                this.PageChangeClick(this, 4);
         }
 
         private void flavorTwoBtn_Click(object sender, EventArgs e)
         {
             // A type 3 device has only flavor one, so flavors two and three do not navigate.
-            if (this.pageChangeClick != null && Global.sysData.deviceType != 3)
-                this.pageChangeClick(this, 5);
+            if (this.PageChangeClick != null && Global.sysData.deviceType != 3)
+                this.PageChangeClick(this, 5);
         }
 
         private void flavorThreeBtn_Click(object sender, EventArgs e)
         {
-            if (this.pageChangeClick != null && Global.sysData.deviceType != 3)
-                this.pageChangeClick(this, 6); 
+            if (this.PageChangeClick != null && Global.sysData.deviceType != 3)
+                this.PageChangeClick(this, 6); 
         }
 
         protected override void Dispose(bool disposing)
