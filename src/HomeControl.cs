@@ -263,7 +263,7 @@ namespace CalvoRix
             
             axisY.Maximum = maxValue;
             // Always five grid steps. For example, a maximum of 30 gives an interval of 6.
-            axisY.Interval = (double)maxValue / 5;
+            axisY.Interval = maxValue / 5;
             axisY.MajorGrid.Interval = axisY.Interval;
             axisY.Title = (chartMode == 1) ? "Time" : ((chartMode == 2) ? "Energy" : "Puff");
 
