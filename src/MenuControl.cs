@@ -68,21 +68,21 @@ namespace CalvoRix
         /// </summary>
         public Boolean btnCheck(Object sender, int index)
         {
-            Boolean flag = false;
+            Boolean matches = false;
             switch (index)
             {
-                case -1:
+                case (int)CTLINDEX.LANGSELECTBTN:
                     if (sender == this.langBtn)
-                        flag = true;
+                        matches = true;
                     break;
 
-                case 2:
+                case (int)CTLINDEX.MODELSELECTBTN:
                     if (sender == modelSettingsBtn)
-                        flag = true;
+                        matches = true;
                     break;
             }
 
-            return flag;
+            return matches;
         }
 
         private void Btn_Click(Object sender, EventArgs e)
