@@ -395,7 +395,7 @@ namespace CalvoRix
             
             // Must run after InitializeComponent, so that every child control is hooked for
             // click-outside dismissal.
-            AddMouseMoveHandler(this);
+            AddMouseClickHandler(this);
 
 			// Only the pages in this list take part in showPage; popups and the top, menu and
 			// bottom bars stay outside it.
@@ -549,7 +549,7 @@ namespace CalvoRix
 			exitDialog.Dispose();
 		}
 		
-		private void AddMouseMoveHandler(Control c)
+		private void AddMouseClickHandler(Control c)
 		{
 			// The handler is attached at every depth, because clicks do not bubble up to the
 			// parent in Windows Forms.
@@ -558,7 +558,7 @@ namespace CalvoRix
 			{
 				foreach(Control cc in c.Controls)
 				{
-					AddMouseMoveHandler(cc);
+					AddMouseClickHandler(cc);
 				}
 			}
 		}
