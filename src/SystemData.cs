@@ -166,14 +166,14 @@ namespace CalvoRix
                 Array.Copy(buf, sb, SYSDATA_SIZE);
                 // The checksum is the 16-bit wrapping sum of bytes 0..0xFD; it is stored
                 // big-endian in bytes 0xFE and 0xFF, the same layout setSysData verifies on read.
-                for (int i = 0; i < 0xFE; i++)
+                for (int i = 0; i < CRC_ADDR; i++)
                     crcTemp += sb[i];
 
-                sb[0xFE] = (byte)((crcTemp >> 8) & 0xFF);
+                sb[CRC_ADDR] = (byte)((crcTemp >> 8) & 0xFF);
                 sb[0xFF] = (byte)(crcTemp & 0xFF);
                 // The 256-byte block is sent first with opcode 0xC9; the follow-up 0xCC command is
                 // only issued if this write succeeded.
-                res = Global.scsi.SendCmd(cdb, sb, 256, obuf, 0);
+                res = Global.scsi.SendCmd(cdb, sb, SYSDATA_SIZE, obuf, 0);
                 if (res)
                 {
                     cdb[0] = 0xCC;
@@ -203,7 +203,7 @@ namespace CalvoRix
 
             // Nothing is assigned unless the checksum matches; on mismatch every field keeps its
             // previous value and valid is left untouched.
-            if (crc == OSReadBigInt16(newSysData, 254))
+            if (crc == OSReadBigInt16(newSysData, CRC_ADDR))
             {
                 byte day, month, year;
                 day = newSysData[70];
@@ -307,7 +307,7 @@ namespace CalvoRix
                 tempType = newSysData[122];
                 temperature = newSysData[123];
                 stealthMode = newSysData[124];
-                crc = OSReadBigInt16(newSysData, 254);
+                crc = OSReadBigInt16(newSysData, CRC_ADDR);
                 valid = true;
 
                 // The clock bytes are cleared in the caller's buffer before copying, so data keeps
@@ -1095,7 +1095,7 @@ namespace CalvoRix
             {
                 using (FileStream fs = File.Open(fileName, FileMode.Open, FileAccess.Read))
                 {
-                    fs.Seek(0x100, SeekOrigin.Begin);
+                    fs.Seek(SYSDATA_SIZE, SeekOrigin.Begin);
                     using (BinaryReader br = new BinaryReader(fs))
                     {
                         // The .st file is the 256-byte block plus both 15-byte arrays (0x11E
