@@ -412,40 +412,40 @@ namespace CalvoRix
             ulong wpOld, wp = 0;
             ulong k, i, wpBegin = 0;
             byte[] buf = records.ToArray();
-            int flag = 1;
+            int cmp = 1;
 
             String filePath = Global.getRootPath() + "DAT\\" + serialNum.ToString("0000000000") + ".dat";
             using (FileStream fs = File.Open(filePath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
             {
                 BinaryReader br = new BinaryReader(fs);
-                List<byte> b = new List<byte>(br.ReadBytes((int)fs.Length));
+                List<byte> merged = new List<byte>(br.ReadBytes((int)fs.Length));
                 BinaryWriter bw = new BinaryWriter(fs);
 
                 // wp is the record count in the merged list; it is refreshed after every input
                 // record so inserted entries are searched too.
-                wpOld = wp = wpBegin = (ulong)b.Count / 8;
+                wpOld = wp = wpBegin = (ulong)merged.Count / 8;
                 for (i = 0; i < rq; i++)
                 {
-                    // When the file is empty, wp is 0 and this loop never runs, so flag keeps its
+                    // When the file is empty, wp is 0 and this loop never runs, so cmp keeps its
                     // value from the previous record (1 at the start); the append below then
                     // checks the record's date itself.
                     for (k = 0; k < wp; k++)
                     {
                         if (checkDateVaild(buf, i * 8))
                         {
-                            byte[] bufTemp = b.ToArray();
-                            flag = cmpDate(buf, i * 8, bufTemp, k * 8);
+                            byte[] bufTemp = merged.ToArray();
+                            cmp = cmpDate(buf, i * 8, bufTemp, k * 8);
                             // The new record is older than entry k, so it goes in front of it,
                             // keeping ascending order.
-                            if (flag < 0)
+                            if (cmp < 0)
                             {
                                 for (ulong j = 0; j < 8; j++)
                                 {
-                                    b.Insert((int)(k * 8 + j), buf[i * 8 + j]);
+                                    merged.Insert((int)(k * 8 + j), buf[i * 8 + j]);
                                 }
                                 break;
                             }
-                            else if (flag == 0)
+                            else if (cmp == 0)
                             {
                                 // An equal timestamp is treated as already stored and the record
                                 // is dropped.
@@ -455,21 +455,21 @@ namespace CalvoRix
                     }
                     // Append only a valid record, when the scan ran past every entry without an
                     // insert or match.
-                    if (flag > 0 && k >= wp && checkDateVaild(buf, i * 8))
+                    if (cmp > 0 && k >= wp && checkDateVaild(buf, i * 8))
                     {
                         for (ulong j = 0; j < 8; j++)
                         {
-                            b.Add(buf[i * 8 + j]);
+                            merged.Add(buf[i * 8 + j]);
                         }
                     }
-                    wp = (ulong)b.Count / 8;
+                    wp = (ulong)merged.Count / 8;
                 }
                 // The file is rewritten from the start only when records were added; since the
                 // list only grows, the new content always covers the old length.
-                if (b.Count > 0 && wpOld != wp)
+                if (merged.Count > 0 && wpOld != wp)
                 {
                     bw.Seek(0, SeekOrigin.Begin);
-                    bw.Write(b.ToArray());
+                    bw.Write(merged.ToArray());
                 }
                 br.Close();
                 bw.Close();
@@ -966,7 +966,7 @@ namespace CalvoRix
         public bool getLatestRecord(ref byte year, ref byte month, ref byte day, bool selectall)
         {
             byte yearTemp, monthTemp, dayTemp;
-            int flag = 1;
+            int cmp = 1;
             bool get = false, gotData = false;
             ulong count, wpTemp;
             byte[] buf;
@@ -995,8 +995,8 @@ namespace CalvoRix
                             {
                                 for (wpTemp = 0; wpTemp < count; wpTemp++)
                                 {
-                                    flag = cmpDate(buf, (count - 1 - wpTemp) * 8, year, month, day);
-                                    if (0 == flag)
+                                    cmp = cmpDate(buf, (count - 1 - wpTemp) * 8, year, month, day);
+                                    if (0 == cmp)
                                     {
                                         year = (byte)(buf[(count - 1 - wpTemp) * 8] & 0x7F);
                                         month = (byte)(buf[(count - 1 - wpTemp) * 8 + 1] >> 4);
@@ -1004,13 +1004,13 @@ namespace CalvoRix
                                         gotData = true;
                                         break;
                                     }
-                                    else if (flag < 0)
+                                    else if (cmp < 0)
                                     {
                                         // The candidate starts at year 0, month 1, day 1 and only
                                         // moves to later dates, so across files it keeps the
                                         // latest one below the request.
-                                        flag = cmpDate(buf, (count - 1 - wpTemp) * 8, yearTemp, monthTemp, dayTemp);
-                                        if (flag >= 0)
+                                        cmp = cmpDate(buf, (count - 1 - wpTemp) * 8, yearTemp, monthTemp, dayTemp);
+                                        if (cmp >= 0)
                                         {
                                             get = true;
                                             yearTemp = (byte)(buf[(count - 1 - wpTemp) * 8] & 0x7F);
@@ -1116,16 +1116,16 @@ namespace CalvoRix
         {
             // The edit is made on a copy of data so the stored block only changes after the device
             // confirms and is re-read.
-            byte[] date = new byte[SYSDATA_SIZE];
-            Array.Copy(Global.sysData.data, date, SYSDATA_SIZE);
+            byte[] block = new byte[SYSDATA_SIZE];
+            Array.Copy(Global.sysData.data, block, SYSDATA_SIZE);
 
             DateTime now = DateTime.Now;
             // Year, month and day go into bytes 0x44..0x46, the offsets setSysData reads back as
             // the last login date.
-            date[0x44] = (byte)((now.Year % 100) % 256);
-            date[0x45] = (byte)(now.Month);
-            date[0x46] = (byte)(now.Day);
-            return Global.sysData.setSysTemData(date, false);
+            block[0x44] = (byte)((now.Year % 100) % 256);
+            block[0x45] = (byte)(now.Month);
+            block[0x46] = (byte)(now.Day);
+            return Global.sysData.setSysTemData(block, false);
         }
 
         public void saveSysData()
