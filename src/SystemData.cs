@@ -1054,30 +1054,30 @@ namespace CalvoRix
         {
             if (valid && resistance > 0)
             {
-                double topVoltage = deviceType == 3 ? VOLTAGE_MIN : 11;
-                double topCurrent = deviceType == 3 ? 6 : 5;
-                // The limit is current squared times resistance, capped at topVoltage: 5 A with
-                // resistance 20 (2.0 ohm) gives 50, which is capped to 11.
-                double end = topCurrent * topCurrent * 10 / resistance;
-                if (end > topVoltage)
-                    end = topVoltage;
+                double maxPower = deviceType == 3 ? 30 : 11;
+                double maxVoltage = deviceType == 3 ? 6 : 5;
+                // The limit is voltage squared over resistance, capped at maxPower: 5 V with
+                // resistance 20 (2.0 ohm) gives 12.5, which is capped to 11.
+                double end = maxVoltage * maxVoltage * 10 / resistance;
+                if (end > maxPower)
+                    end = maxPower;
                 return Math.Floor(end * 10) / 10;
             }
             else
-                return deviceType == 3 ? VOLTAGE_MIN : 11;
+                return deviceType == 3 ? 30 : 11;
         }
 
         public double getVoltageEnd()
         {
             if (valid && resistance > 0)
             {
-                double topCurrent = deviceType == 3 ? 6 : 5;
-                double topVoltage = deviceType == 3 ? VOLTAGE_MIN : 11;
-                // sqrt(topVoltage * R) with R in tenths, capped at topCurrent: deviceType 3 with
+                double maxVoltage = deviceType == 3 ? 6 : 5;
+                double maxPower = deviceType == 3 ? 30 : 11;
+                // sqrt(maxPower * R) with R in tenths, capped at maxVoltage: deviceType 3 with
                 // resistance 15 gives sqrt(45) about 6.7, capped to 6.
-                double end = Math.Sqrt(topVoltage * resistance / 10);
-                if (end > topCurrent)
-                    end = topCurrent;
+                double end = Math.Sqrt(maxPower * resistance / 10);
+                if (end > maxVoltage)
+                    end = maxVoltage;
                 return (double)(Math.Floor(end * 10)) / 10;
             }
             else
