@@ -1078,7 +1078,7 @@ namespace CalvoRix
                 double end = Math.Sqrt(maxPower * resistance / 10);
                 if (end > maxVoltage)
                     end = maxVoltage;
-                return (double)(Math.Floor(end * 10)) / 10;
+                return Math.Floor(end * 10) / 10;
             }
             else
                 return deviceType == 3 ? 6 : 5;
