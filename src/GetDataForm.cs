@@ -155,25 +155,25 @@ namespace CalvoRix
         /// </summary>
         public void GetData(GetDataForm f)
         {
-            uint i = Global.sysData.puffsRecordNum;
+            uint recordNum = Global.sysData.puffsRecordNum;
             ulong j, k;
             List<byte> record = new List<byte>();
             progressBar(f, 0, 0, 0, 0);
-            if (!Global.sysData.safeMode && i > 0 )
+            if (!Global.sysData.safeMode && recordNum > 0 )
             {
                 byte[] IN = new byte[1024];
                 byte[] OUT = new byte[1024];
-                Global.LogMessageToFile("puffsRecordNum: " + i);
+                Global.LogMessageToFile("puffsRecordNum: " + recordNum);
                 bool correct;
                 
-                uint x = i;
+                uint remaining = recordNum;
                 uint addr = 0;
                 // This 10-byte command buffer is reused: byte 0 switches between the 0xcb and 0xc9
                 // opcodes, and bytes 3..5 carry a 24-bit big-endian address.
                 byte[] CmdA = new byte[10] { 0xcb, 0x80, 0, 0, 0, 0, 0, 4, 0, 0 };
                 // The block count rounds up, for example 300 records gives (300+127)/128 = 3
                 // blocks. A failed command stops the loop and keeps the blocks read so far.
-                for (j = 0; j < ((i + 127) / 128); j++)
+                for (j = 0; j < ((recordNum + 127) / 128); j++)
                 {
                     correct = Global.scsi.SendCmd(CmdA, IN, 0, OUT, 0);
                     if (!correct)
@@ -198,16 +198,16 @@ namespace CalvoRix
                     {
                         Global.LogMessageToFile("0xc9 cmd OK");
                         record.AddRange(OUT.ToList<byte>());
-                        // x counts the records still expected. On the last block, only x*8 bytes
-                        // are kept. With 300 records the third block keeps 44*8 = 352 of its 1024
-                        // bytes.
-                        if (x > 128)
+                        // remaining counts the records still expected. On the last block, only
+                        // remaining*8 bytes are kept. With 300 records the third block keeps 44*8 =
+                        // 352 of its 1024 bytes.
+                        if (remaining > 128)
                         {
-                            x -= 128; ;
+                            remaining -= 128; ;
                         }
                         else
                         {
-                            record.RemoveRange((int)(addr + x * 8), (1024 - ((int)x * 8)));
+                            record.RemoveRange((int)(addr + remaining * 8), (1024 - ((int)remaining * 8)));
                         }
                         Global.LogMessageToFile("addr ok: " + addr);
                         // The device address advances one block of 1024 bytes. It goes back into
@@ -220,7 +220,7 @@ namespace CalvoRix
                         CmdA[5] = (byte)((addr >> 0) & 0x000000ff);
                     }
                     // Reading fills the first half of the bar, and merging fills the second.
-                    progressBar(f, j, (i + 127) / 128, 0, 50);
+                    progressBar(f, j, (recordNum + 127) / 128, 0, 50);
                 }
                 Global.LogMessageToFile("record.length: " + record.Count);
                 progressBar(f, 0, 0, 50, 50);
@@ -255,10 +255,10 @@ namespace CalvoRix
                             // The log is kept sorted by date. A new record is inserted before the
                             // first stored record that compares greater, is dropped if an equal
                             // one exists, and is appended if it is later than all of them.
-                            byte[] fn = outRecord.ToArray();
+                            byte[] stored = outRecord.ToArray();
                             for (k = 0; k < index; k++)
                             {
-                                different = Global.sysData.cmpDate(record_a, j * 8, fn, k * 8);
+                                different = Global.sysData.cmpDate(record_a, j * 8, stored, k * 8);
                                 if (different < 0)
                                 {
                                     
@@ -654,25 +654,25 @@ namespace CalvoRix
             byte[] CmdA = new byte[10] { 0xc9, 0x00, 0x01, 0x00, 0x80, 0x00, 0x00, 0x04, 0x00, 0x00 };
             uint i = 0;
             uint j = 0;
-            uint f0b = Global.PicData[index].offset;
-            uint w8ess = 0;
+            uint addr = Global.PicData[index].offset;
+            uint compareLen = 0;
             // The block count rounds up, for example 2500 bytes gives 3 blocks. A DataLenght of 0
             // underflows the uint to a huge count.
-            uint LengthC = (Global.PicData[index].DataLenght - 1) / 0x400 + 1;
+            uint blockCount = (Global.PicData[index].DataLenght - 1) / 0x400 + 1;
             Size si = progressImg.MaximumSize;
 
-            while (i < LengthC)
+            while (i < blockCount)
             {
                 j = i * 0x400;
                 if (Global.PicData[index].DataLenght > ((j + 0x400)))
                 {
-                    w8ess = 0x400;
+                    compareLen = 0x400;
                 }
                 else
                 {
                     // The last block compares only its real bytes, for example 2500 - 2048 = 452.
                     // The full 1024 are still copied and sent.
-                    w8ess = Global.PicData[index].DataLenght - j;
+                    compareLen = Global.PicData[index].DataLenght - j;
                 }
 
                 Global.memcopyA(IN, 0, Global.PicData[index].DataBuf, j, 0x400);
@@ -687,18 +687,18 @@ namespace CalvoRix
                 {
                     // The target address is the slot offset plus the block position, split
                     // big-endian into bytes 3..5.
-                    f0b = (j + Global.PicData[index].offset);
+                    addr = (j + Global.PicData[index].offset);
 
                     CmdA[0] = 0xCA;
                     CmdA[1] = 0x80;
                     CmdA[2] = 0x01;
-                    CmdA[3] = (byte)((f0b >> 16) & 0x000000ff);
-                    CmdA[4] = (byte)((f0b >> 8) & 0x000000ff);
-                    CmdA[5] = (byte)((f0b >> 0) & 0x000000ff);
+                    CmdA[3] = (byte)((addr >> 16) & 0x000000ff);
+                    CmdA[4] = (byte)((addr >> 8) & 0x000000ff);
+                    CmdA[5] = (byte)((addr >> 0) & 0x000000ff);
 
                     if (Global.scsi.SendCmd(CmdA, IN, 0, OUT, 0) == false)
                     {
-                        Global.ShowMsg(Properties.Resources.msg_data_transfer_error_addr + f0b.ToString("X"));
+                        Global.ShowMsg(Properties.Resources.msg_data_transfer_error_addr + addr.ToString("X"));
                         goto ERROR;
                     }
                     Global.Delay(5);
@@ -712,7 +712,7 @@ namespace CalvoRix
                     CmdA[0] = 0xcb;
                     if (Global.scsi.SendCmd(CmdA, IN, 0, OUT, 0) == false)
                     {
-                        Global.ShowMsg(Properties.Resources.msg_data_read_error + f0b.ToString("X"));
+                        Global.ShowMsg(Properties.Resources.msg_data_read_error + addr.ToString("X"));
                         goto ERROR;
                     }
 
@@ -725,27 +725,27 @@ namespace CalvoRix
 
                     if (Global.scsi.SendCmd(CmdA, IN, 0, OUT, 0x400) == false)
                     {
-                        Global.ShowMsg(Properties.Resources.msg_data_read_error_addr + f0b.ToString("X"));
+                        Global.ShowMsg(Properties.Resources.msg_data_read_error_addr + addr.ToString("X"));
                         goto ERROR;
                     }
                     else
                     {
-                        for (int ii = 0; ii < w8ess; ii++)
+                        for (int ii = 0; ii < compareLen; ii++)
                         {
                             if (IN[ii] != OUT[ii])
                             {
-                                Global.ShowMsg(Properties.Resources.msg_data_verify_error_addr + f0b.ToString("X"));
+                                Global.ShowMsg(Properties.Resources.msg_data_verify_error_addr + addr.ToString("X"));
                                 goto ERROR;
                             }
                         }
                     }
 
                     i += 1;
-                    progressBar(f, i, LengthC, start, total);
+                    progressBar(f, i, blockCount, start, total);
                 }
                 else
                 {
-                    Global.ShowMsg(Properties.Resources.msg_data_transfer_error + f0b.ToString("X"));
+                    Global.ShowMsg(Properties.Resources.msg_data_transfer_error + addr.ToString("X"));
                     goto ERROR;
                 }
             }
@@ -765,8 +765,8 @@ namespace CalvoRix
         void ImportPic(GetDataForm f, string Path, byte Index)
         {
             uint i, j;
-            byte[] q = new byte[65536];
-            byte[] m = new byte[42]{
+            byte[] picBuf = new byte[65536];
+            byte[] headFlags = new byte[42]{
                     0x69, 0x50, 0x41, 0x63, 0x00, 0x00,
                     0x69, 0x50, 0x42, 0x63, 0x00, 0x00,
                     0x69, 0x50, 0x43, 0x63, 0x00, 0x00,
@@ -789,7 +789,7 @@ namespace CalvoRix
             }
             i = Global.PicData[Index].PicDataHead.PicAllNumber;
             // Each slot takes its own 6-byte group as the head flag, at Index*6.
-            Array.Copy(m, Index * 6, Global.PicData[Index].PicDataHead.HeadFlag, 0, 6);
+            Array.Copy(headFlags, Index * 6, Global.PicData[Index].PicDataHead.HeadFlag, 0, 6);
             if (i == 0)
             {
                 formClose(f);
@@ -866,18 +866,18 @@ namespace CalvoRix
                     }
                     if (Global.PicData[Index].PicType[j] == 0)
                     {
-                        Transferred = Global.PicToBuff(theImage, q, theImage.GetPixel(0, 0), false); //Load image buffer                       
+                        Transferred = Global.PicToBuff(theImage, picBuf, theImage.GetPixel(0, 0), false); //Load image buffer                       
                     }
                     else if (Global.PicData[Index].PicType[j] == 1)
                     {
-                        Transferred = Global.PicToBuff(theImage, q, theImage.GetPixel(0, 0), true); //Load image buffer                       
+                        Transferred = Global.PicToBuff(theImage, picBuf, theImage.GetPixel(0, 0), true); //Load image buffer                       
                     }
                     else
                     {
-                        Transferred = Global.PicToBuffA(theImage, q, theImage.GetPixel(0, 0), false); //Load image buffer                       
+                        Transferred = Global.PicToBuffA(theImage, picBuf, theImage.GetPixel(0, 0), false); //Load image buffer                       
                     }
 
-                    Global.memcopyA(Global.PicData[Index].DataBuf, Address, q, 0, Transferred);
+                    Global.memcopyA(Global.PicData[Index].DataBuf, Address, picBuf, 0, Transferred);
                     Address += Transferred;
                     theImage.Dispose();
                 }
