@@ -227,7 +227,7 @@ namespace CalvoRix
 
                 byte[] record_a = record.ToArray();
                 int different = 1;
-                ulong recordCount = (ulong)record.Count/(ulong)8;
+                ulong recordCount = (ulong)record.Count/8;
                 
                 string fileName = Global.getRootPath() + "DAT\\" + Global.sysData.serialNum.ToString("0000000000") + ".dat";
                 ulong index, org;
@@ -238,7 +238,7 @@ namespace CalvoRix
                     BinaryReader reader = new BinaryReader(fs);
                     var outRecord = reader.ReadBytes((int)fs.Length).ToList();
                     BinaryWriter writer = new System.IO.BinaryWriter(fs);
-                    index = (ulong)outRecord.Count/(ulong)8;
+                    index = (ulong)outRecord.Count/8;
                     org = index;
                     Global.LogMessageToFile("totalRecord: " + recordCount);
                     Global.LogMessageToFile("index: " + index);
@@ -288,8 +288,8 @@ namespace CalvoRix
                             }
                             // index is recounted after each insert so the next search sees the
                             // grown log.
-                            index = (ulong)outRecord.Count / (ulong)8;
-                            progressBar(f, j, (ulong)recordCount, 50, 50);
+                            index = (ulong)outRecord.Count / 8;
+                            progressBar(f, j, recordCount, 50, 50);
                         }
                     }
                     Global.LogMessageToFile("outRecord.Count: " + outRecord.Count);
@@ -846,10 +846,10 @@ namespace CalvoRix
             // The buffer address has no slot base offset, unlike the addresses in the index table.
             // WriteData adds the offset when uploading.
             Address = (16 + 8 * Global.PicData[Index].PicDataHead.PicAllNumber);
-            Global.memcopyA(Global.PicData[Index].DataBuf, 0, Global.StructureToByteArray(Global.PicData[Index].PicDataHead), 0, (ushort)16);
+            Global.memcopyA(Global.PicData[Index].DataBuf, 0, Global.StructureToByteArray(Global.PicData[Index].PicDataHead), 0, 16);
             for (i = 0; i < Global.PicData[Index].PicDataHead.PicAllNumber; i++)
             {
-                Global.memcopyA(Global.PicData[Index].DataBuf, (uint)(16 + i * 8), Global.StructureToByteArray(Global.PicData[Index].PicIndex[i]), 0, 8);
+                Global.memcopyA(Global.PicData[Index].DataBuf, 16 + i * 8, Global.StructureToByteArray(Global.PicData[Index].PicIndex[i]), 0, 8);
             }
             uint Transferred;
             for (j = 0; j < Global.PicData[Index].PicDataHead.PicAllNumber; j++)
