@@ -328,13 +328,11 @@ namespace CalvoRix
                 {
                     // Previous-month cells count back from its last day; e.g. 30 days and offset 3
                     // give cells 1 and 2 as 29 and 30.
-                    int val = (vcell + 1 + mPrevDayOfMonth - mDayOffset);
-                    return val.ToString();
+                    return (vcell + 1 + mPrevDayOfMonth - mDayOffset).ToString();
                 }
                 else if (ret == 0)
                 {
-                    int val = vcell + 1 - mDayOffset;
-                    return val.ToString();
+                    return (vcell + 1 - mDayOffset).ToString();
                 }
                 else if (ret > 0)                //next month
                     return (vcell + 1 - mDayOffset - mDayOfMonth).ToString();
