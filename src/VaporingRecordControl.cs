@@ -450,19 +450,19 @@ namespace CalvoRix
         {
             if (date.DayOfWeek != DayOfWeek.Sunday)
             {
-                DateTime val = date.AddDays(-(int)date.DayOfWeek);
-                day = (byte)val.Day;
-                month = (byte)val.Month;
-                year = (byte)(val.Year - 2000);
+                DateTime sunday = date.AddDays(-(int)date.DayOfWeek);
+                day = (byte)sunday.Day;
+                month = (byte)sunday.Month;
+                year = (byte)(sunday.Year - 2000);
                 // The clamp runs after the byte casts, so a negative year offset never stays in
                 // the output bytes.
-                if (val.Year < 2000)
+                if (sunday.Year < 2000)
                 {
                     day = 1;
                     month = 1;
                     year = 0;
                 }
-                return val;
+                return sunday;
             }
             day = (byte)date.Day;
             month = (byte)date.Month;
