@@ -951,10 +951,9 @@ namespace CalvoRix
                 // The file type follows the chosen extension: .pdf gives PDF, anything else CSV.
                 GetDataForm dlg = new GetDataForm(ext == ".pdf" ? (byte)DataType.PDF : (byte)DataType.CSV, path, mMode, chartRange);
                 Point p = new Point();
-                Point parentP = this.Location;
                 // The export form is placed at a fixed offset from this control, converted to
                 // screen coordinates.
-                p.X = parentP.X + 840;
+                p.X = this.Location.X + 840;
                 p.Y = this.Location.Y + 345;
                 dlg.Location = this.Parent.PointToScreen(p);
                 dlg.ShowDialog();
