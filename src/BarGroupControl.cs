@@ -284,9 +284,9 @@ namespace CalvoRix
                 {
                     // Voltage values below 30 (3.0 V) are raised to 30, matching the lowest y
                     // label.
-                    if (mvrVVData[12 + i] < 30)
+                    if (mvrVVData[12 + i] < SystemData.VOLTAGE_MIN)
                     {
-                        mvrVVData[12 + i] = 30;
+                        mvrVVData[12 + i] = SystemData.VOLTAGE_MIN;
                     }
                     if (mvrVVData[12 + i] > wEnd)
                     {
@@ -355,7 +355,7 @@ namespace CalvoRix
                             width = 100;
                     }
 
-                    setButtonLocation(i, (int)(barWidth + 90), (int)(width * MIN_BARWIDTH - barWidth), pixelTo);
+                    setButtonLocation(i, (int)(barWidth + BAR_START_X), (int)(width * MIN_BARWIDTH - barWidth), pixelTo);
                     barWidth += (width * MIN_BARWIDTH - barWidth);
                 }
             }
@@ -390,7 +390,7 @@ namespace CalvoRix
             if (Global.switchSelected == 2)
                 bottleBtn.Text = ((list[i].BarHeight / MIN_BARHEIGHT + 290) / 100).ToString("0.0");
             else
-                bottleBtn.Text = (list[i].BarHeight / (double)MIN_BARHEIGHT / 10).ToString("0.0");
+                bottleBtn.Text = (list[i].BarHeight / MIN_BARHEIGHT / 10).ToString("0.0");
             //line
             lineImg.Location = new Point(BAR_START_X - 8, list[i].Location.Y + list[i].Height - list[i].BarHeight - 1);
         }
@@ -424,7 +424,7 @@ namespace CalvoRix
             if (Global.switchSelected == 2)
                 DataSlotList[i].Text = ((list[i].BarHeight / MIN_BARHEIGHT + 290) / 100).ToString("0.0");
             else
-                DataSlotList[i].Text = (list[i].BarHeight / (double)MIN_BARHEIGHT / 10).ToString("0.0");
+                DataSlotList[i].Text = (list[i].BarHeight / MIN_BARHEIGHT / 10).ToString("0.0");
 
 
 
