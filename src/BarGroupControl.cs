@@ -409,17 +409,17 @@ namespace CalvoRix
             list[i].Width = w;
             list[i].BarHeight = h;
 
-            int x1, x2 = 0, x3, x4;
-            int y2;
+            int width, labelX = 0, thisX, nextX;
+            int labelY;
             int textIndex;
 
             x = list[i].Location.X;
-            x1 = list[i].Width;
+            width = list[i].Width;
 
-            x2 = x + (x1 - 38) / 2;
-            y2 = BAR_LABEL_START_Y;
+            labelX = x + (width - 38) / 2;
+            labelY = BAR_LABEL_START_Y;
 
-            DataSlotList[i].Location = new Point(x2, y2);
+            DataSlotList[i].Location = new Point(labelX, labelY);
 
             if (Global.switchSelected == 2)
                 DataSlotList[i].Text = ((list[i].BarHeight / MIN_BARHEIGHT + 290) / 100).ToString("0.0");
@@ -441,10 +441,10 @@ namespace CalvoRix
             // three labels can stack.
             for (int J = 0; J < 8; J++)
             {
-                x3 = DataSlotList[J].Location.X;
-                x4 = DataSlotList[J + 1].Location.X;
+                thisX = DataSlotList[J].Location.X;
+                nextX = DataSlotList[J + 1].Location.X;
                 textIndex = list[J + 1].State;
-                if (list[J].State == textIndex && x3 + 38 >= x4)
+                if (list[J].State == textIndex && thisX + 38 >= nextX)
                 {
                     textIndex += 1;
                     // The row number wraps 0, 1, 2, 0.
@@ -452,12 +452,12 @@ namespace CalvoRix
                         textIndex = 0;
 
                     list[J + 1].State = (byte)textIndex;//textIndex
-                    DataSlotList[J + 1].Location = new Point(x4, (textIndex == 0 ? 63 : textIndex == 1 ? 87 : 111));
+                    DataSlotList[J + 1].Location = new Point(nextX, (textIndex == 0 ? 63 : textIndex == 1 ? 87 : 111));
                 }
 
-                x4 = DataSlotList[J + 2].Location.X;
+                nextX = DataSlotList[J + 2].Location.X;
                 textIndex = list[J + 2].State;
-                if ((list[J].State == textIndex && x3 + 38 >= x4) || (list[J + 1].State == textIndex && DataSlotList[J + 1].Location.X + 38 >= x4))
+                if ((list[J].State == textIndex && thisX + 38 >= nextX) || (list[J + 1].State == textIndex && DataSlotList[J + 1].Location.X + 38 >= nextX))
                 {
                     textIndex = 2;
                     for (int j = 0; j < 2; j++)
@@ -469,7 +469,7 @@ namespace CalvoRix
                         }
                     }
                     list[J + 2].State = (byte)textIndex;
-                    DataSlotList[J + 2].Location = new Point(x4, (textIndex == 0 ? BAR_LABEL_START_Y : textIndex == 1 ? 87 : 111));
+                    DataSlotList[J + 2].Location = new Point(nextX, (textIndex == 0 ? BAR_LABEL_START_Y : textIndex == 1 ? 87 : 111));
                 }
             }
 
@@ -546,7 +546,7 @@ namespace CalvoRix
         private void bargroup_MouseUP(object sender, MouseEventArgs e)
         {
             mInDrag = false;
-            int prevIndex = 0;
+            int endTick = 0;
             int temp = 0;
             if (Global.switchSelected > 2)//!Voltage
             {
@@ -567,10 +567,10 @@ namespace CalvoRix
                     
                     // Widths are summed into a cumulative end tick capped at 100, the same
                     // encoding refresh reads.
-                    prevIndex += list[i].Width / MIN_BARWIDTH;
-                    if (prevIndex > 100)
-                        prevIndex = 100;
-                    mvrVWData[Global.rvwSelected * 32 + 2 + i] = (byte)prevIndex;
+                    endTick += list[i].Width / MIN_BARWIDTH;
+                    if (endTick > 100)
+                        endTick = 100;
+                    mvrVWData[Global.rvwSelected * 32 + 2 + i] = (byte)endTick;
                 }
             }
             else//Voltage
@@ -579,11 +579,11 @@ namespace CalvoRix
                 {
                     // Reverses the voltage mapping: 66 px / 11 rounds to 6, plus 29 gives 35.
                     mvrVVData[12 + i] = (byte)((Math.Round((list[i].BarHeight) / (MIN_BARHEIGHT * 10))) + 29);
-                    prevIndex += list[i].Width / MIN_BARWIDTH;
-                    if (prevIndex > 100)
-                        prevIndex = 100;
+                    endTick += list[i].Width / MIN_BARWIDTH;
+                    if (endTick > 100)
+                        endTick = 100;
 
-                    mvrVVData[2 + i] = (byte)prevIndex;
+                    mvrVVData[2 + i] = (byte)endTick;
                 }
             }
         }
@@ -623,7 +623,7 @@ namespace CalvoRix
                 dy = (int)(((e.Location.Y - mY[i]) / MIN_BARHEIGHT) * MIN_BARHEIGHT);
                 if (dx != 0)
                 {
-                    int index;
+                    int rightEdge;
                     if (dx < 0)
                     {
                         backwardWidth(i, dx);
@@ -631,9 +631,9 @@ namespace CalvoRix
                         // to meet it so no gap opens.
                         if (i != 9)
                         {
-                            index = list[i].Location.X + list[i].Width;
-                            if (index != list[i + 1].Location.X)
-                                setButtonLocation(i + 1, index, list[i + 1].Location.X + list[i + 1].Width - index, list[i + 1].BarHeight);
+                            rightEdge = list[i].Location.X + list[i].Width;
+                            if (rightEdge != list[i + 1].Location.X)
+                                setButtonLocation(i + 1, rightEdge, list[i + 1].Location.X + list[i + 1].Width - rightEdge, list[i + 1].BarHeight);
                         }
 
                     }
@@ -655,15 +655,15 @@ namespace CalvoRix
 
                 if (dy != 0)
                 {
-                    int temp = list[i].BarHeight - dy;
+                    int height = list[i].BarHeight - dy;
 
                     // Height is clamped to the range computed in refresh for the current mode.
-                    if (temp > mMaxHeight)
-                        temp = mMaxHeight;
-                    if (temp < mMinHeight)
-                        temp = mMinHeight;
+                    if (height > mMaxHeight)
+                        height = mMaxHeight;
+                    if (height < mMinHeight)
+                        height = mMinHeight;
                     mY[i] = e.Location.Y;
-                    setButtonLocation(i, list[i].Location.X, list[i].Width, temp);
+                    setButtonLocation(i, list[i].Location.X, list[i].Width, height);
                 }
             }
             else
@@ -706,27 +706,27 @@ namespace CalvoRix
         /// </summary>
         private void backwardWidth(int i, int dx)
         {
-            int mMinWidth = i == 0 ? MIN_BARWIDTH * 5 : MIN_BARWIDTH;
-            int temp = list[i].Width + dx;
+            int minWidth = i == 0 ? MIN_BARWIDTH * 5 : MIN_BARWIDTH;
+            int width = list[i].Width + dx;
             if (i > 0)
             {
-                if (temp >= mMinWidth)
+                if (width >= minWidth)
                 {
-                    setButtonLocation(i, list[i].Location.X, temp, list[i].BarHeight);
+                    setButtonLocation(i, list[i].Location.X, width, list[i].BarHeight);
                 }
                 else
                 {
                     backwardWidth(i - 1, dx);
-                    int index = list[i - 1].Location.X + list[i - 1].Width;
-                    if (index != list[i].Location.X)
-                        setButtonLocation(i, index, mMinWidth, list[i].BarHeight);
+                    int rightEdge = list[i - 1].Location.X + list[i - 1].Width;
+                    if (rightEdge != list[i].Location.X)
+                        setButtonLocation(i, rightEdge, minWidth, list[i].BarHeight);
                 }
             }
             else
             {
-                if (temp < mMinWidth)
-                    temp = mMinWidth;
-                setButtonLocation(i, list[i].Location.X, temp, list[i].BarHeight);
+                if (width < minWidth)
+                    width = minWidth;
+                setButtonLocation(i, list[i].Location.X, width, list[i].BarHeight);
             }
         }
 
@@ -738,7 +738,7 @@ namespace CalvoRix
         private void forwardWidth(int i, int dx, int start)
         {
             int cur = list[i].Width - dx;
-            int mMinWidth = i == 0 ? MIN_BARWIDTH * 5 : MIN_BARWIDTH;
+            int minWidth = i == 0 ? MIN_BARWIDTH * 5 : MIN_BARWIDTH;
 
 
             if (i + 1 != 10)
@@ -751,22 +751,22 @@ namespace CalvoRix
                     return;
                 }
 
-                int index = list[i].Location.X + list[i].Width;
-                if (index != list[i + 1].Location.X)
+                int rightEdge = list[i].Location.X + list[i].Width;
+                if (rightEdge != list[i + 1].Location.X)
                 {
-                    setButtonLocation(i, list[i].Location.X + list[i + 1].Location.X - index, list[i].Width, list[i].BarHeight);
+                    setButtonLocation(i, list[i].Location.X + list[i + 1].Location.X - rightEdge, list[i].Width, list[i].BarHeight);
                 }
-                else if (list[i + 1].Width != mMinWidth)
+                else if (list[i + 1].Width != minWidth)
                 {
                     setButtonLocation(i, list[i + 1].Location.X - list[i].Width, list[i].Width, list[i].BarHeight);
                 }
-                else if (cur >= mMinWidth)
+                else if (cur >= minWidth)
                 {
                     setButtonLocation(i, list[i].Location.X + dx, cur, list[i].BarHeight);
                 }
                 else
                 {
-                    setButtonLocation(i, list[i + 1].Location.X - mMinWidth, mMinWidth, list[i].BarHeight);
+                    setButtonLocation(i, list[i + 1].Location.X - minWidth, minWidth, list[i].BarHeight);
                 }
             }
             else
@@ -775,14 +775,14 @@ namespace CalvoRix
                 {
                     setButtonLocation(i, list[i].Location.X + dx, list[i].Width, list[i].BarHeight);
                 }
-                else if (cur >= mMinWidth)
+                else if (cur >= minWidth)
                 {
                     setButtonLocation(i, list[i].Location.X + dx, cur, list[i].BarHeight);
                 }
                 else
                 {
                     // Pins the last bar at the minimum width ending at tick 100.
-                    setButtonLocation(i, BAR_START_X + 100 * MIN_BARWIDTH - mMinWidth, mMinWidth, list[i].BarHeight);
+                    setButtonLocation(i, BAR_START_X + 100 * MIN_BARWIDTH - minWidth, minWidth, list[i].BarHeight);
                 }
             }
         }
