@@ -452,7 +452,7 @@ namespace CalvoRix
                         textIndex = 0;
 
                     list[J + 1].State = (byte)textIndex;//textIndex
-                    DataSlotList[J + 1].Location = new Point(nextX, (textIndex == 0 ? 63 : textIndex == 1 ? 87 : 111));
+                    DataSlotList[J + 1].Location = new Point(nextX, (textIndex == 0 ? BAR_LABEL_START_Y : textIndex == 1 ? 87 : 111));
                 }
 
                 nextX = DataSlotList[J + 2].Location.X;
