@@ -129,10 +129,10 @@ namespace CalvoRix
 
                 // The background bitmap is read 10 rows down and 10 pixels in, matching the result
                 // drawn at (10,10) on the control.
-                aColorPtr = (byte*)aColorPtr + aColorData.Stride * 10;
+                aColorPtr = aColorPtr + aColorData.Stride * 10;
                 for (int hh = 0; hh < h; hh++)
                 {
-                    aColorPtr = (byte*)aColorPtr + offset * 3;
+                    aColorPtr = aColorPtr + offset * 3;
                     for (int ww = 0; ww < w; ww++)
                     {
                         // Only pure white pixels of the arc mask take the highlight colour, so
@@ -150,17 +150,17 @@ namespace CalvoRix
                             alphaColorPtr[2] = aColorPtr[2];
                         }
 
-                        aColorPtr = (byte*)aColorPtr + 3;
-                        bColorPtr = (byte*)bColorPtr + 3;
-                        alphaColorPtr = (byte*)alphaColorPtr + 3;
-                        alphaOppoPtr = (byte*)alphaOppoPtr + 3;
+                        aColorPtr = aColorPtr + 3;
+                        bColorPtr = bColorPtr + 3;
+                        alphaColorPtr = alphaColorPtr + 3;
+                        alphaOppoPtr = alphaOppoPtr + 3;
                     }
                     // Step each pointer to the next row start; stride can exceed w*3 because rows
                     // are padded, and the background pointer also undoes its 10-pixel shift.
-                    aColorPtr = (byte*)aColorPtr + aColorData.Stride - w * 3 - offset * 3;
-                    bColorPtr = (byte*)bColorPtr + bColorData.Stride - w * 3;
-                    alphaColorPtr = (byte*)alphaColorPtr + alphaColorData.Stride - w * 3;
-                    alphaOppoPtr = (byte*)alphaOppoPtr + alphaOppoData.Stride - w * 3;
+                    aColorPtr = aColorPtr + aColorData.Stride - w * 3 - offset * 3;
+                    bColorPtr = bColorPtr + bColorData.Stride - w * 3;
+                    alphaColorPtr = alphaColorPtr + alphaColorData.Stride - w * 3;
+                    alphaOppoPtr = alphaOppoPtr + alphaOppoData.Stride - w * 3;
                 }
 
                 bmpAlpha.UnlockBits(aColorData);
