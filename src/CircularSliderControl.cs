@@ -71,8 +71,7 @@ namespace CalvoRix
                 int a = 240 - angle >= 0 ? 240 - angle : 600 - angle;
                 // 300 degrees of sweep cover 0.5 to 9.9 seconds, returned in tenths; e.g. sweep
                 // 150 gives (4.7+0.5)*10 = 52, shown as 5.2.
-                int pct = (int)(((a * 9.4 / 300)+0.5)*10);
-                return pct;
+                return (int)(((a * 9.4 / 300)+0.5)*10);
             }
             set
             {
@@ -289,8 +288,7 @@ namespace CalvoRix
             // Dragging starts on press, and the press itself already moves the handle so a single
             // click sets a value.
             canDrag = true;
-            Point ps = e.Location;
-            movehandle(ps);
+            movehandle(e.Location);
         }
         /// <summary>
         /// Mouse up event handle
@@ -314,8 +312,7 @@ namespace CalvoRix
                 return;
             if (canDrag)
             {
-                Point ps = e.Location;
-                movehandle(ps);
+                movehandle(e.Location);
             }
         }
 
