@@ -68,17 +68,17 @@ namespace CalvoRix
                 // Map the stored angle to the arc length swept from the start point: angle 240
                 // gives 0, and angles above 240 wrap by adding 360, so the sweep runs 0 to 300
                 // degrees.
-                int a = 240 - angle >= 0 ? 240 - angle : 600 - angle;
+                int sweep = 240 - angle >= 0 ? 240 - angle : 600 - angle;
                 // 300 degrees of sweep cover 0.5 to 9.9 seconds, returned in tenths; e.g. sweep
                 // 150 gives (4.7+0.5)*10 = 52, shown as 5.2.
-                return (int)(((a * 9.4 / 300)+0.5)*10);
+                return (int)(((sweep * 9.4 / 300)+0.5)*10);
             }
             set
             {
                 // Inverse of the getter: the value in tenths goes back to degrees of sweep, losing
                 // precision through integer truncation.
-                int a=(int)(((value/10f)-0.5) * 300/9.4);
-                angle = 240 - a >= 0 ? 240 - a : 600 - a;
+                int sweep=(int)(((value/10f)-0.5) * 300/9.4);
+                angle = 240 - sweep >= 0 ? 240 - sweep : 600 - sweep;
                 valueTxt.Text = (value / 10f).ToString("0.0");
                 this.Invalidate(); 
             }
@@ -210,9 +210,9 @@ namespace CalvoRix
 
             // The dial centre sits Y_PADDING above the middle of the control; movehandle uses the
             // same centre so drag and drawing agree.
-            Point p = new Point(this.ClientSize.Width / 2, (this.ClientSize.Height / 2) - Y_PADDING);
-            return new Point((int)Math.Round(p.X + radius * Math.Cos(ToRad(-angleInt))) - BAR_WIDTH / 2 - 2,
-                       (int)Math.Round(p.Y + radius * Math.Sin(ToRad(-angleInt))) + BAR_WIDTH / 2 + 2);
+            Point center = new Point(this.ClientSize.Width / 2, (this.ClientSize.Height / 2) - Y_PADDING);
+            return new Point((int)Math.Round(center.X + radius * Math.Cos(ToRad(-angleInt))) - BAR_WIDTH / 2 - 2,
+                       (int)Math.Round(center.Y + radius * Math.Sin(ToRad(-angleInt))) + BAR_WIDTH / 2 + 2);
         }
         /// <summary>
         /// drag the image
@@ -264,15 +264,15 @@ namespace CalvoRix
             // into the counterclockwise angle used by pointFromAngle.
             angle = 360 - intangle;
 
-            int a = 240 - angle >= 0 ? 240 - angle : 600 - angle;
+            int sweep = 240 - angle >= 0 ? 240 - angle : 600 - angle;
 
-            int pct = (int)(((a * 9.4 / 300) + 0.5) * 10);
-            valueTxt.Text = (pct / 10f).ToString("0.0");
+            int tenths = (int)(((sweep * 9.4 / 300) + 0.5) * 10);
+            valueTxt.Text = (tenths / 10f).ToString("0.0");
             this.Invalidate();
             if (ClickHandler != null)
             {
                 // Listeners get the value in tenths of a second, the same scale as AngleValue.
-                ClickHandler(this, pct);
+                ClickHandler(this, tenths);
             }
         }
 
