@@ -113,14 +113,14 @@ namespace CalvoRix
       ShowRVWBtn(Global.switchSelected > 2);
       if (Global.sysData.valid)
       {
-        if (Global.sysData.deviceType == (byte) 3)
+        if (Global.sysData.deviceType == 3)
           Global.rvwSelected = 0;
         // Profile controls (label, flavor picker, edit, import, export) show only in RVW mode and
         // hide in every case while no device data is valid.
         setBtnHidden(Global.switchSelected > 2);
         barGroupControl1.updateWin();
         barGroupControl1.Show();
-        if (Global.sysData.deviceType == (byte) 3)
+        if (Global.sysData.deviceType == 3)
         {
           // Device type 3 has a single fixed profile whose name sits at offset 162, up to 8 bytes,
           // so the selection is forced to slot 0 and the flavor button is shown disabled.
@@ -248,7 +248,7 @@ namespace CalvoRix
             // Dashes are stripped for the file name, so importing that file and adding dashes
             // again gives back the same displayed name.
             saveFileDialog.FileName =
-              rvwSelectControl1.getFlavor(Global.rvwSelected).Replace("-", (string) null);
+              rvwSelectControl1.getFlavor(Global.rvwSelected).Replace("-", null);
             if (saveFileDialog.ShowDialog() != DialogResult.OK)
               break;
             // Create truncates an existing file, so the new 20-byte profile replaces all of it.
@@ -464,7 +464,7 @@ namespace CalvoRix
       importBtn.ImeMode = ImeMode.NoControl;
       importBtn.Location = new Point(1072, 73);
       importBtn.Name = "importBtn";
-      importBtn.shadowColor = Color.FromArgb(128, (int) byte.MaxValue, (int) byte.MaxValue, (int) byte.MaxValue);
+      importBtn.shadowColor = Color.FromArgb(128, 255, 255, 255);
       importBtn.Size = new Size(76, 26);
       importBtn.TabIndex = 45;
       importBtn.Text = "Import";
@@ -484,7 +484,7 @@ namespace CalvoRix
       exportBtn.ImeMode = ImeMode.NoControl;
       exportBtn.Location = new Point(1164, 73);
       exportBtn.Name = "exportBtn";
-      exportBtn.shadowColor = Color.FromArgb(128, (int) byte.MaxValue, (int) byte.MaxValue, (int) byte.MaxValue);
+      exportBtn.shadowColor = Color.FromArgb(128, 255, 255, 255);
       exportBtn.Size = new Size(76, 26);
       exportBtn.TabIndex = 44;
       exportBtn.Text = "Export";
@@ -522,7 +522,7 @@ namespace CalvoRix
       rvwBtn.ImeMode = ImeMode.NoControl;
       rvwBtn.Location = new Point(788, 20);
       rvwBtn.Name = "rvwBtn";
-      rvwBtn.shadowColor = Color.FromArgb(128, (int) byte.MaxValue, (int) byte.MaxValue, (int) byte.MaxValue);
+      rvwBtn.shadowColor = Color.FromArgb(128, 255, 255, 255);
       rvwBtn.Size = new Size(147, 32);
       rvwBtn.TabIndex = 26;
       rvwBtn.Text = "RVW";
@@ -542,7 +542,7 @@ namespace CalvoRix
       rvvBtn.ImeMode = ImeMode.NoControl;
       rvvBtn.Location = new Point(641, 20);
       rvvBtn.Name = "rvvBtn";
-      rvvBtn.shadowColor = Color.FromArgb(128, (int) byte.MaxValue, (int) byte.MaxValue, (int) byte.MaxValue);
+      rvvBtn.shadowColor = Color.FromArgb(128, 255, 255, 255);
       rvvBtn.Size = new Size(147, 32);
       rvvBtn.TabIndex = 25;
       rvvBtn.Text = "RVV";
@@ -562,7 +562,7 @@ namespace CalvoRix
       vwBtn.ImeMode = ImeMode.NoControl;
       vwBtn.Location = new Point(494, 20);
       vwBtn.Name = "vwBtn";
-      vwBtn.shadowColor = Color.FromArgb(128, (int) byte.MaxValue, (int) byte.MaxValue, (int) byte.MaxValue);
+      vwBtn.shadowColor = Color.FromArgb(128, 255, 255, 255);
       vwBtn.Size = new Size(147, 32);
       vwBtn.TabIndex = 24;
       vwBtn.Text = "VW";
@@ -582,7 +582,7 @@ namespace CalvoRix
       vvBtn.ImeMode = ImeMode.NoControl;
       vvBtn.Location = new Point(347, 20);
       vvBtn.Name = "vvBtn";
-      vvBtn.shadowColor = Color.FromArgb(168, (int) byte.MaxValue, (int) byte.MaxValue, (int) byte.MaxValue);
+      vvBtn.shadowColor = Color.FromArgb(168, 255, 255, 255);
       vvBtn.Size = new Size(147, 32);
       vvBtn.TabIndex = 21;
       vvBtn.Text = "VV";
