@@ -183,10 +183,10 @@ namespace CalvoRix
         {
           using (var binaryReader = new BinaryReader(fileStream))
           {
-            var numArray = new byte[20];
+            var table = new byte[20];
             // A single Read may return fewer than 20 bytes; a short or empty file leaves the
             // remaining bytes zero, and the return count is not checked.
-            binaryReader.Read(numArray, 0, 20);
+            binaryReader.Read(table, 0, 20);
             binaryReader.Close();
             // The profile name comes from the file name, not the file contents, and gets the same
             // 3-3 dash grouping as names read from the device.
@@ -197,7 +197,7 @@ namespace CalvoRix
               str = str.Insert(7, "-");
             rvwSelectControl1.setFlavor(Global.rvwSelected, str);
             flavorBtn.Text = str;
-            barGroupControl1.setMVRVWData(Global.rvwSelected, numArray);
+            barGroupControl1.setMVRVWData(Global.rvwSelected, table);
             // Import ends with the same push as the Modify button, sending all three names so the
             // device gets the loaded table straight away.
             barGroupControl1.modify(rvwSelectControl1.getFlavor(0), rvwSelectControl1.getFlavor(1),
@@ -256,9 +256,9 @@ namespace CalvoRix
             {
               using (var binaryWriter = new BinaryWriter(fileStream))
               {
-                var numArray = new byte[20];
-                barGroupControl1.saveTable(Global.rvwSelected, numArray);
-                binaryWriter.Write(numArray, 0, 20);
+                var table = new byte[20];
+                barGroupControl1.saveTable(Global.rvwSelected, table);
+                binaryWriter.Write(table, 0, 20);
                 binaryWriter.Close();
               }
               fileStream.Close();
