@@ -149,10 +149,10 @@ namespace CalvoRix {
             barPen1.Dispose();
 
             if(Image != null) {
-                Bitmap wifi = new Bitmap(Image);
+                Bitmap icon = new Bitmap(Image);
                 // Left edge sits 1 px left of centre, bottom edge on the control's bottom.
-                e.Graphics.DrawImage(wifi, ClientRectangle.X + ClientRectangle.Width / 2 - 1, ClientRectangle.Height - wifi.Height);
-                wifi.Dispose();
+                e.Graphics.DrawImage(icon, ClientRectangle.X + ClientRectangle.Width / 2 - 1, ClientRectangle.Height - icon.Height);
+                icon.Dispose();
             }
 
             /* icon.*/
