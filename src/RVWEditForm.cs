@@ -32,11 +32,11 @@ namespace CalvoRix
             }
         }
 
-        public void setTxtBox(string a, string b, string c)
+        public void setTxtBox(string part1, string part2, string part3)
         {
-            txtBox1.Text = a;
-            txtBox2.Text = b;
-            txtBox3.Text = c;
+            txtBox1.Text = part1;
+            txtBox2.Text = part2;
+            txtBox3.Text = part3;
         }
 
         /// <summary>
