@@ -9,7 +9,6 @@ namespace CalvoRix
     {
         private byte mode = 0;
         private IContainer components = null;
-        private VersionControlClickHandler clickHandler;
         
         private CustomButton recoverBtn;
         private CustomButton localUpdateBtn;
@@ -19,36 +18,7 @@ namespace CalvoRix
         private RecoverControl recoverControl1;
         private UpgradeControl upgradeControl1;
 
-        public event VersionControlClickHandler ClickHandler
-        {
-            add
-            {
-                // The add and remove accessors swap the delegate with a compare-and-exchange loop,
-                // so concurrent subscribers never lose each other's handlers; the loop retries
-                // until no other thread changed the field in between.
-                VersionControlClickHandler current = this.clickHandler;
-                VersionControlClickHandler previous;
-                do
-                {
-                    previous = current;
-                    VersionControlClickHandler combined = (VersionControlClickHandler)Delegate.Combine(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange<VersionControlClickHandler>(ref this.clickHandler, combined, previous);
-                }
-                while (!ReferenceEquals(current, previous));
-            }
-            remove
-            {
-                VersionControlClickHandler current = this.clickHandler;
-                VersionControlClickHandler previous;
-                do
-                {
-                    previous = current;
-                    VersionControlClickHandler removed = (VersionControlClickHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange<VersionControlClickHandler>(ref this.clickHandler, removed, previous);
-                }
-                while (!ReferenceEquals(current, previous));
-            }
-        }
+        public event VersionControlClickHandler ClickHandler;
 
         protected override CreateParams CreateParams
         {
@@ -189,9 +159,9 @@ namespace CalvoRix
         /// </summary>
         public void UpgradeControlClick(object sender)
         {
-            if (this.clickHandler != null)
+            if (this.ClickHandler != null)
             {
-                this.clickHandler(this);
+                this.ClickHandler(this);
             }
         }
 
