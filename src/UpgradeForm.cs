@@ -78,11 +78,11 @@ namespace CalvoRix
             for (uint i = 0; i < count; i++)
             {
                 uint addr = i * 0x400;
-                uint w8ess = Math.Min(length - addr, 0x400);
+                uint blockLength = Math.Min(length - addr, 0x400);
                 // The last block is padded as erased flash; only its real bytes are compared.
                 for (int ii = 0; ii < 0x400; ii++)
                 {
-                    IN[ii] = (ii < w8ess) ? fw[addr + ii] : (byte)0xFF;
+                    IN[ii] = (ii < blockLength) ? fw[addr + ii] : (byte)0xFF;
                 }
 
                 CmdA[0] = 0xc9; CmdA[1] = 0x00; CmdA[2] = 0x01; CmdA[3] = 0x00; CmdA[4] = 0x80; CmdA[5] = 0x00;
@@ -117,7 +117,7 @@ namespace CalvoRix
                     Global.ShowMsg(Properties.Resources.msg_data_read_error_addr + addr.ToString("X"));
                     return false;
                 }
-                for (int ii = 0; ii < w8ess; ii++)
+                for (int ii = 0; ii < blockLength; ii++)
                 {
                     if (IN[ii] != OUT[ii])
                     {
