@@ -44,7 +44,7 @@ namespace CalvoRix
 
             // The version is stored in tenths: 14 shows as "1.4". If neither source sets ver, it
             // stays 0 and shows "0.0".
-            this.versionTxt.Text = ((float)(ver / 10.0f)).ToString("0.0");
+            this.versionTxt.Text = (ver / 10.0f).ToString("0.0");
 
             
         }
