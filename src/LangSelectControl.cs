@@ -30,7 +30,7 @@ namespace CalvoRix
         int langSelected;
 
         public LangSelectControl(){
-            int langIndex=0,languageFileVer=0; bool download=false;
+            int langIndex=0,languageFileVer=0; bool fileExist=false;
             langSelected = Global.langSelected;
             InitializeComponent();
             // A button's position in this list is its language index. It is passed to
@@ -39,15 +39,15 @@ namespace CalvoRix
             list.Add(englishBtn); list.Add(frenchBtn);list.Add(germanBtn);list.Add(russianBtn); list.Add(polichBtn);
             list.Add(greekBtn);
             foreach(CustomButton btn in list){
-                Global.getUpgradeFileName(ref languageFileVer,0,ref download,langIndex);
+                Global.getUpgradeFileName(ref languageFileVer,0,ref fileExist,langIndex);
                 btn.MouseDown+=Btn_MouseDown;
                 btn.MouseUp+=Btn_MouseUP;
-                btn.Enabled = download;
-                btn.ForeColor = download ? Color.Black : Color.Gray;
+                btn.Enabled = fileExist;
+                btn.ForeColor = fileExist ? Color.Black : Color.Gray;
                 // If the stored language is unavailable, the highlight moves to the next index.
                 // The loop re-checks each later button, so it lands on the first enabled one after
                 // it. Only this control's copy changes, not Global.langSelected.
-                if( (langIndex == langSelected) && !download ){ langSelected++; }
+                if( (langIndex == langSelected) && !fileExist ){ langSelected++; }
                langIndex++;
             }
             // A value of 6 means no language from the stored one onward is enabled, so nothing is
