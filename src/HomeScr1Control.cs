@@ -196,14 +196,14 @@ namespace CalvoRix {
                 case 3:
                     // The battery value is capped at 100. The icon is chosen by tens, so 57 loads
                     // batteryMark05. Values below 10 show no icon.
-                    ushort a = Global.sysData.batteryVoltage;
-                    if (a > 100) {
-                        a = 100;
+                    ushort battery = Global.sysData.batteryVoltage;
+                    if (battery > 100) {
+                        battery = 100;
                     }
-                    str = "\n" + a.ToString();
+                    str = "\n" + battery.ToString();
                     btn.textXOffset = 3;
-                    if (a >= 10) {
-                        btn.Image = (Image)Resources.ResourceManager.GetObject("batteryMark" + (a / 10).ToString("00"));
+                    if (battery >= 10) {
+                        btn.Image = (Image)Resources.ResourceManager.GetObject("batteryMark" + (battery / 10).ToString("00"));
                     }
                     break;
                 case 4:
