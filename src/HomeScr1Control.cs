@@ -145,7 +145,7 @@ namespace CalvoRix {
                             setLeftRightBtn(topSel[i], i);
                         }
                         for (int i = 0; i < 4; i++) {
-                            setBtn((CustomButton)Controls["bottomBtn" + (i + 1).ToString()], i == (int)bottom ? 2 : 0);
+                            setBtn((CustomButton)Controls["bottomBtn" + (i + 1).ToString()], i == bottom ? 2 : 0);
                         }
                         setBottomSelBtn(bottom);
                     }
