@@ -31,14 +31,14 @@ namespace CalvoRix {
 
         public HomeScr1Control() {
             InitializeComponent();
-            timer.Elapsed += new System.Timers.ElapsedEventHandler(theout);
+            timer.Elapsed += new System.Timers.ElapsedEventHandler(timer_Elapsed);
             timer.AutoReset = true;
             modifyBtn.MouseDown += new MouseEventHandler(modifyBtn_MouseDown);
             modifyBtn.MouseUp += new MouseEventHandler(modifyBtn_MouseUP);
             logoImportBtn.MouseDown += new MouseEventHandler(logoImportBtn_MouseDown);
             logoImportBtn.MouseUp += new MouseEventHandler(logoImportBtn_MouseUP);
         }
-        public void theout(object source, System.Timers.ElapsedEventArgs e) {
+        public void timer_Elapsed(object source, System.Timers.ElapsedEventArgs e) {
             timerBtnChange(this);
         }
         /// <summary>
