@@ -53,9 +53,9 @@ namespace CalvoRix
         {
             unit = (byte)(unit != 0 ? 0 : 1);
             // The alert temperature is kept in the unit that is written with it.
-            int t;
-            if (int.TryParse(alertTxt.Text, out t))
-                alertTxt.Text = (unit != 0 ? (int)Math.Round(t * 9 / 5.0 + 32) : (int)Math.Round((t - 32) * 5 / 9.0)).ToString();
+            int alert;
+            if (int.TryParse(alertTxt.Text, out alert))
+                alertTxt.Text = (unit != 0 ? (int)Math.Round(alert * 9 / 5.0 + 32) : (int)Math.Round((alert - 32) * 5 / 9.0)).ToString();
             alertUnitTxt.Text = unitBtn.Text = unitText(unit);
         }
 
