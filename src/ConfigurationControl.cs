@@ -140,10 +140,10 @@ namespace CalvoRix
         /// </summary>
         public void DatePickerControlClick(object sender, string txt)
         {
-            string[] d = txt.Split('-');
-            clock[0] = byte.Parse(d[2]);
-            clock[1] = byte.Parse(d[1]);
-            clock[2] = byte.Parse(d[0]);
+            string[] parts = txt.Split('-');
+            clock[0] = byte.Parse(parts[2]);
+            clock[1] = byte.Parse(parts[1]);
+            clock[2] = byte.Parse(parts[0]);
             clockSet = true;
             showClock();
         }
