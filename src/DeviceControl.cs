@@ -137,9 +137,9 @@ namespace CalvoRix
         /// </summary>
         private static void setText(byte[] data, int offset, int max, string text)
         {
-            byte[] b = Encoding.UTF8.GetBytes(text);
+            byte[] bytes = Encoding.UTF8.GetBytes(text);
             Array.Clear(data, offset, max);
-            Array.Copy(b, 0, data, offset, Math.Min(b.Length, max));
+            Array.Copy(bytes, 0, data, offset, Math.Min(bytes.Length, max));
         }
 
         private void modifyBtn_MouseDown(object sender, EventArgs e)
