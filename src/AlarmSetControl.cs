@@ -70,8 +70,8 @@ namespace CalvoRix
             modifyBtn.BackgroundImage = Resources.modifyBtn;
             if (Global.scsi.CheckDevice(false) == 0)
             {
-                byte[] data = new byte[256];
-                Array.Copy(Global.sysData.data, data, 256);
+                byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                 // An alert that is not a number from 0 to 255 keeps the byte the device sent.
                 byte alert;
                 if (byte.TryParse(alertTxt.Text, out alert))

@@ -872,8 +872,8 @@ namespace CalvoRix
                     // Only the edited wattage region of a full copy of the device data is
                     // replaced. Byte 117 is set to 3 plus the selected table, and updateWin
                     // reloads only if the write succeeds.
-                    byte[] tempDat = new byte[256];
-                    Array.Copy(Global.sysData.data, tempDat, 256);
+                    byte[] tempDat = new byte[SystemData.SYSDATA_SIZE];
+                    Array.Copy(Global.sysData.data, tempDat, SystemData.SYSDATA_SIZE);
                     Array.Copy(mvrVWData, 0, tempDat, 128, 96);
                     tempDat[117] = (byte)(3 + Global.rvwSelected);
 
@@ -897,8 +897,8 @@ namespace CalvoRix
 
                 if (Global.scsi.CheckDevice(false) == 0)
                 {
-                    byte[] tempDat = new byte[256];
-                    Array.Copy(Global.sysData.data, tempDat, 256);
+                    byte[] tempDat = new byte[SystemData.SYSDATA_SIZE];
+                    Array.Copy(Global.sysData.data, tempDat, SystemData.SYSDATA_SIZE);
                     Array.Copy(mvrVVData, 0, tempDat, 224, 30);
                     // Byte 117 is set to 2 when saving the voltage table.
                     tempDat[117] = 2;

@@ -180,8 +180,8 @@ namespace CalvoRix
                 Global.ShowMsg(Resources.msg_no_hw);
                 return;
             }
-            byte[] data = new byte[256];
-            Array.Copy(Global.sysData.data, data, 256);
+            byte[] data = new byte[SystemData.SYSDATA_SIZE];
+            Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
             if (section == 1)
             {
                 ushort seconds = (ushort)screenOffNum.Value;

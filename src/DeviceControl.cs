@@ -159,8 +159,8 @@ namespace CalvoRix
             {
                 if (Global.scsi.CheckDevice(false) == 0)
                 {
-                    byte[] data = new byte[256];
-                    Array.Copy(Global.sysData.data, data, 256);
+                    byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                    Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                     setText(data, 71, 16, this.lastNameTxt.Text);
                     setText(data, 87, 20, this.firstNameTxt.Text);
                     data[107] = (byte)this.genderBox.SelectedIndex;

@@ -337,8 +337,8 @@ namespace CalvoRix
             if (Global.scsi.CheckDevice(false) == 0)
             {
                 //set zero for TAG_TOTALPUFF(2, 4)
-                byte[] data = new byte[256];
-                System.Array.Copy(Global.sysData.data, data, 256);
+                byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                System.Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                 // Clears bytes 2 to 5, which hold the total puff count.
                 System.Array.Clear(data, 2, 4);
                 if (Global.sysData.setSysTemData(data, true))
@@ -358,8 +358,8 @@ namespace CalvoRix
             if (Global.scsi.CheckDevice(false) == 0)
             {
                 //set zero for flavor data(128, 96)
-                byte[] data = new byte[256];
-                System.Array.Copy(Global.sysData.data, data, 256);
+                byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                System.Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                 // Clears bytes 128 to 223, which hold the flavor data.
                 System.Array.Clear(data, 128, 96);
                 // The displayed-flavor setting is reset to 3 along with the cleared flavors.

@@ -347,8 +347,8 @@ namespace CalvoRix {
                     // Work on a copy of the 256-byte system block so the cached data is only
                     // replaced through setSysTemData. updateWin runs only when that call returns
                     // true.
-                    byte[] data = new byte[256];
-                    Array.Copy(Global.sysData.data, data, 256);
+                    byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                    Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                     {
                         // Keep the top two bits (0xC0) of the current style bytes so that only the
                         // six slot bits change. For example, topSel = {2, 3} packs to 2 | (3 << 3)

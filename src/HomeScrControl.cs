@@ -68,8 +68,8 @@ namespace CalvoRix
             {
                 if (Global.scsi.CheckDevice(false) == 0)
                 {
-                    byte[] data = new byte[256];
-                    Array.Copy(Global.sysData.data, data, 256);
+                    byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                    Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                     data[120] = style;
                     if (Global.sysData.setSysTemData(data, true))
                         updateWin();

@@ -77,8 +77,8 @@ namespace CalvoRix
             modifyBtn.BackgroundImage = Resources.modifyBtn;
             if (Global.scsi.CheckDevice(false) == 0)
             {
-                byte[] data = new byte[256];
-                Array.Copy(Global.sysData.data, data, 256);
+                byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                 data[124] = stealth;
                 data[118] = smokeStyle;
                 // A field that is not a number of its size keeps the bytes the device sent.

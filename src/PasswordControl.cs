@@ -90,8 +90,8 @@ namespace CalvoRix
             modifyBtn.BackgroundImage = Resources.modifyBtn;
             if (Global.scsi.CheckDevice(false) == 0)
             {
-                byte[] data = new byte[256];
-                Array.Copy(Global.sysData.data, data, 256);
+                byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                 int password = digits[0] * 1000 + digits[1] * 100 + digits[2] * 10 + digits[3];
                 data[32] = (byte)(password >> 8);
                 data[33] = (byte)password;

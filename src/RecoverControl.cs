@@ -40,10 +40,10 @@ namespace CalvoRix
         {
             if (!Global.sysData.valid || !File.Exists(fileName()))
                 return null;
-            byte[] saved = new byte[256];
+            byte[] saved = new byte[SystemData.SYSDATA_SIZE];
             using (FileStream fs = File.Open(fileName(), FileMode.Open, FileAccess.Read))
             {
-                fs.Read(saved, 0, 256);
+                fs.Read(saved, 0, SystemData.SYSDATA_SIZE);
             }
             return saved;
         }

@@ -182,8 +182,8 @@ namespace CalvoRix
                         getFrm.StartPosition = FormStartPosition.CenterParent;
                         getFrm.ShowDialog();
                     }
-                    byte[] data = new byte[256];
-                    Array.Copy(Global.sysData.data, data, 256);
+                    byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                    Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                     data[36] = (byte)seconds;
                     data[37] = saverOn ? (byte)minutes : (byte)0xee;
                     data[62] = saverStyle;

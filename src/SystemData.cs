@@ -10,7 +10,7 @@ namespace CalvoRix
     public class SystemData
     {
         private const byte CRC_ADDR = 0xFE;
-        private const int SYSDATA_SIZE = 256;
+        public const int SYSDATA_SIZE = 256;
         public const int VOLTAGE_MIN = 30;
         public const int VOLTAGE_MAX = 60;
         public const int RESISTANCE_MIN = 5;

@@ -125,8 +125,8 @@ namespace CalvoRix
             modifyBtn.BackgroundImage = Resources.modifyBtn;
             if (Global.sysData.valid)
             {
-                byte[] data = new byte[256];
-                Array.Copy(Global.sysData.data, data, 256);
+                byte[] data = new byte[SystemData.SYSDATA_SIZE];
+                Array.Copy(Global.sysData.data, data, SystemData.SYSDATA_SIZE);
                 if (Global.switchSelected == 0)
                     data[0] = (byte)value;
                 else if (Global.sysData.deviceType == 3)
