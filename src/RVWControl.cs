@@ -30,10 +30,10 @@ namespace CalvoRix
       get
       {
         var createParams = base.CreateParams;
-        // 33554432 is 0x02000000, the Win32 extended style WS_EX_COMPOSITED, which paints this
+        // 0x02000000 is the Win32 extended style WS_EX_COMPOSITED, which paints this
         // control and its children bottom-to-top in one double-buffered pass so the stacked custom
         // buttons over the bar group don't flicker.
-        createParams.ExStyle |= 33554432;
+        createParams.ExStyle |= 0x02000000;
         return createParams;
       }
     }
