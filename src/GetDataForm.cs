@@ -655,7 +655,7 @@ namespace CalvoRix
             uint i = 0;
             uint j = 0;
             uint addr = Global.PicData[index].offset;
-            uint compareLen = 0;
+            uint blockLength = 0;
             // The block count rounds up, for example 2500 bytes gives 3 blocks. A DataLenght of 0
             // underflows the uint to a huge count.
             uint blockCount = (Global.PicData[index].DataLenght - 1) / 0x400 + 1;
@@ -666,13 +666,13 @@ namespace CalvoRix
                 j = i * 0x400;
                 if (Global.PicData[index].DataLenght > ((j + 0x400)))
                 {
-                    compareLen = 0x400;
+                    blockLength = 0x400;
                 }
                 else
                 {
                     // The last block compares only its real bytes, for example 2500 - 2048 = 452.
                     // The full 1024 are still copied and sent.
-                    compareLen = Global.PicData[index].DataLenght - j;
+                    blockLength = Global.PicData[index].DataLenght - j;
                 }
 
                 Global.memcopyA(IN, 0, Global.PicData[index].DataBuf, j, 0x400);
@@ -730,7 +730,7 @@ namespace CalvoRix
                     }
                     else
                     {
-                        for (int ii = 0; ii < compareLen; ii++)
+                        for (int ii = 0; ii < blockLength; ii++)
                         {
                             if (IN[ii] != OUT[ii])
                             {
