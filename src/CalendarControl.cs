@@ -239,7 +239,7 @@ namespace CalvoRix
                 mSelectRow = (byte)row;
                 mSelectCol = (byte)col;
                 // Inverse of the select row and column formulas in setCalendarDate: with
-                // mDayOffset 3, cell row 0 col 1 gives 0+1+2-3 = day 0? No; cellCheck already
+                // mDayOffset 3, cell row 0 col 1 would give 0+1+2-3 = day 0, but cellCheck already
                 // rejected it, so only in-month cells reach here and give day 1 or later.
                 mDate = (byte)((row * 7 + col + 2 - mDayOffset));
                 if (Selected != null)
